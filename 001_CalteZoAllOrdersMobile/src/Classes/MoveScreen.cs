@@ -1,0 +1,18 @@
+using CalteZo.AllOrdersMobile.WebService;
+using CalteZo.AllOrdersMobile.Classes;
+using Microsoft.WindowsCE.Forms;
+
+using CalteZo.AllOrdersMobile.AppBuilder;
+
+namespace CalteZo.AllOrdersMobile.Classes
+{
+    /// <summary>
+    /// Implicit values 0 to 2 follow the screen order From, ItemScan, To.
+    /// </summary>
+    public enum MoveScreen
+    {
+        From,
+        ItemScan,
+        To
+    }
+}

@@ -1,0 +1,190 @@
+namespace CalteZo.AllOrdersMobile.Controls
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using Classes;
+
+    /// <summary>
+    /// Entry screen: a typed count number loads that count from the web service, then the count
+    /// view is shown.
+    /// </summary>
+    public class UserControlCountScan : UserControl
+    {
+        #region Data
+
+        private IContainer components = null;
+        private System.Windows.Forms.Button buttonChangeActivity;
+        private System.Windows.Forms.TextBox textBoxCount;
+        private System.Windows.Forms.Label label1;
+        public System.Windows.Forms.Label labelHeader;
+        private System.Windows.Forms.Button buttonReset;
+        private System.Windows.Forms.Button buttonGo;
+
+        #endregion
+
+        public UserControlCountScan()
+        {
+            this.InitializeComponent();
+            textBoxCount.Focus();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.buttonChangeActivity = new System.Windows.Forms.Button();
+            this.textBoxCount = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.labelHeader = new System.Windows.Forms.Label();
+            this.buttonReset = new System.Windows.Forms.Button();
+            this.buttonGo = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // buttonChangeActivity
+            // 
+            this.buttonChangeActivity.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonChangeActivity.BackColor = System.Drawing.Color.White;
+            this.buttonChangeActivity.Location = new System.Drawing.Point(3, 247);
+            this.buttonChangeActivity.Name = "buttonChangeActivity";
+            this.buttonChangeActivity.Size = new System.Drawing.Size(234, 20);
+            this.buttonChangeActivity.TabIndex = 1;
+            this.buttonChangeActivity.Text = "Change Activity";
+            this.buttonChangeActivity.Click += new System.EventHandler(this.buttonChangeActivity_Click);
+            // 
+            // textBoxCount
+            // 
+            this.textBoxCount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.textBoxCount.Location = new System.Drawing.Point(68, 79);
+            this.textBoxCount.Name = "textBoxCount";
+            this.textBoxCount.Size = new System.Drawing.Size(169, 21);
+            this.textBoxCount.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.label1.BackColor = System.Drawing.Color.White;
+            this.label1.Location = new System.Drawing.Point(3, 80);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(83, 20);
+            this.label1.Text = "Count: ";
+            // 
+            // labelHeader
+            // 
+            this.labelHeader.BackColor = System.Drawing.Color.White;
+            this.labelHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.labelHeader.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.labelHeader.Location = new System.Drawing.Point(0, 0);
+            this.labelHeader.Name = "labelHeader";
+            this.labelHeader.Size = new System.Drawing.Size(240, 20);
+            this.labelHeader.Text = "Type your Count #";
+            this.labelHeader.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // buttonReset
+            // 
+            this.buttonReset.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonReset.BackColor = System.Drawing.Color.White;
+            this.buttonReset.Location = new System.Drawing.Point(122, 273);
+            this.buttonReset.Name = "buttonReset";
+            this.buttonReset.Size = new System.Drawing.Size(115, 20);
+            this.buttonReset.TabIndex = 3;
+            this.buttonReset.Text = "Reset";
+            this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
+            // 
+            // buttonGo
+            // 
+            this.buttonGo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonGo.BackColor = System.Drawing.Color.White;
+            this.buttonGo.Location = new System.Drawing.Point(3, 273);
+            this.buttonGo.Name = "buttonGo";
+            this.buttonGo.Size = new System.Drawing.Size(115, 20);
+            this.buttonGo.TabIndex = 2;
+            this.buttonGo.Text = "Go";
+            this.buttonGo.Click += new System.EventHandler(this.buttonGo_Click);
+            // 
+            // UserControlCountScan
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.buttonChangeActivity);
+            this.Controls.Add(this.textBoxCount);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelHeader);
+            this.Controls.Add(this.buttonReset);
+            this.Controls.Add(this.buttonGo);
+            this.Name = "UserControlCountScan";
+            this.Size = new System.Drawing.Size(240, 294);
+            this.ResumeLayout(false);
+
+        }
+
+        #region Methods
+        private void buttonChangeActivity_Click(object sender, EventArgs e) {
+            AppContext.FormMainReference.LoadControlActivitySelector();
+        }
+
+        private void buttonReset_Click(object sender, EventArgs e)
+        {
+            textBoxCount.Text = string.Empty;
+        }
+
+        private void buttonGo_Click(object sender, EventArgs e)
+        {
+            int countID = 0;
+            bool isNAN = false;
+            // Any parse failure counts as not a number, such as empty text, "12a" or "3000000000"
+            // beyond int range; the box is cleared and the service is not called.
+            try
+            {
+                countID = int.Parse(textBoxCount.Text);
+            }
+            catch
+            {
+                isNAN = true;
+            }
+            if (isNAN)
+            {
+                MessageBox.Show("Count # is not a valid!");
+                textBoxCount.Text = string.Empty;
+                return;
+            }
+            try
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                // The result replaces AppContext.DSCountInfo before the check, so a null reply
+                // leaves it null and the view is not loaded.
+                AppContext.DSCountInfo = AppContext.WSProxy.GetCountInfo(AppContext.LoginInfo, countID);
+                if (AppContext.DSCountInfo == null)
+                {
+                    MessageBox.Show("Count not found or is closed!");
+                    textBoxCount.Text = string.Empty;
+                    return;
+                }
+                AppContext.FormMainReference.LoadControlCountView();
+            }
+            catch (Exception ex)
+            {
+                // Service errors are shown and logged; the typed number stays in the box so the
+                // user can retry.
+                MessageBox.Show("Could not load Count! " + ex.Message);
+                Logging.LogException(ex);
+            }
+            finally
+            {
+                // Runs on the early null return too, so the wait cursor is always reset.
+                Cursor.Current = Cursors.Default;
+            }
+        }
+        #endregion
+    }
+}
