@@ -1,6 +1,7 @@
 using CalteZo.AllOrdersMobile.Classes;
 using CalteZo.AllOrdersMobile.Database;
 using System;
+using Action = CalteZo.AllOrdersMobile.Classes.Action;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
@@ -368,7 +369,7 @@ namespace CalteZo.AllOrdersMobile
 
                 // CodeBase points at the executing assembly, so the folder is found relative to
                 // where the application is installed.
-                string DirectoryName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\SavedData";
+                string DirectoryName = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\SavedData";
 
                 if (CurAction == (short)Action.Ship)
                 {

@@ -2,8 +2,6 @@ using CalteZo.AllOrdersMobile.AOWebServicesReference;
 
 using System.Data.SqlClient;
 using System.Data.SQLite;
-using CalteZo.AllOrdersMobile.WebService;
-using CalteZo.Helpers;
 
 namespace CalteZo.AllOrdersMobile.Classes
 {

@@ -25,7 +25,7 @@ namespace CalteZo.AllOrdersMobile.Classes
             sbMsgs.Append("Stack Trace: " + ex.StackTrace);
             sbMsgs.Append("\n\r");
             var exepath = Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().GetName().CodeBase);
+                new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             // AppendText creates the file when it is missing and otherwise adds to its end.
             StreamWriter sw = File.AppendText(
                 exepath + "\\Log.txt");
@@ -49,7 +49,7 @@ namespace CalteZo.AllOrdersMobile.Classes
             sbMsgs.Append("Message: " + sMsgs);
             sbMsgs.Append("\n\r");
             var exepath = Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().GetName().CodeBase);
+                new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             StreamWriter sw = File.AppendText(
                 exepath + "\\Log.txt");
             sw.Write(sbMsgs.ToString());

@@ -1,8 +1,5 @@
-using CalteZo.AllOrdersMobile.WebService;
 using CalteZo.AllOrdersMobile.Classes;
-using Microsoft.WindowsCE.Forms;
 
-using CalteZo.AllOrdersMobile.AppBuilder;
 
 namespace CalteZo.AllOrdersMobile.Classes
 {

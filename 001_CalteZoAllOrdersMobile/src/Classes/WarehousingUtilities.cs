@@ -225,22 +225,22 @@ namespace CalteZo.AllOrdersMobile.Classes
                     switch (AppContext.Settings.WarehouseStartScanWith) //Get the SCAN STARTS BY Value
                     {
                         case "FullName":
-                            AppContext.Settings.AutoFill = AutoFillValue.FullName;
+                            AppContext.Settings.AutoFill = (int)AutoFill.FullName;
                             break;
                         case "Name":
-                            AppContext.Settings.AutoFill = AutoFillValue.Name;
+                            AppContext.Settings.AutoFill = (int)AutoFill.Name;
                             break;
                         case "UPC":
-                            AppContext.Settings.AutoFill = AutoFillValue.UPC;
+                            AppContext.Settings.AutoFill = (int)AutoFill.UPC;
                             break;
                         case "MPN":
-                            AppContext.Settings.AutoFill = AutoFillValue.MPN;
+                            AppContext.Settings.AutoFill = (int)AutoFill.MfgPartNo;
                             break;
                     }
                 }
                 else
                 {
-                    AppContext.Settings.AutoFill = AutoFillValue.None;
+                    AppContext.Settings.AutoFill = (int)AutoFill.Off;
                 }
 
         }

@@ -1,6 +1,7 @@
 namespace CalteZo.AllOrdersMobile.Controls
 {
     using System;
+    using AppContext = CalteZo.AllOrdersMobile.AppContext;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;

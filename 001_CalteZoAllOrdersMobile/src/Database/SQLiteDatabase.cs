@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Collections.Generic;
-using Microsoft.WindowsCE.Forms;
 
 using System.Data;
 using System.Data.SQLite;
@@ -12,7 +11,7 @@ namespace CalteZo.AllOrdersMobile.Database
 {
     public static class SQLiteDatabase
     {
-        static string _databasePath = string.Format("{0}\\Database\\AOMobileData.db", Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+        static string _databasePath = string.Format("{0}\\Database\\AOMobileData.db", Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath));
         static SQLiteConnection _databaseConnection = null;
 
         #region Public Methods

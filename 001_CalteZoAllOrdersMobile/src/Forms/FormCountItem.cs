@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CalteZo.AllOrdersMobile.Classes;
-using CalteZo.AllOrdersMobile.Objects;
 
 namespace CalteZo.AllOrdersMobile.Forms
 {

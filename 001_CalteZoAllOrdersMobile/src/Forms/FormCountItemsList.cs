@@ -1,4 +1,5 @@
 using System;
+using Action = CalteZo.AllOrdersMobile.Classes.Action;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,7 @@
 namespace CalteZo.AllOrdersMobile.Forms
 {
     using System;
+    using AppContext = CalteZo.AllOrdersMobile.AppContext;
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;

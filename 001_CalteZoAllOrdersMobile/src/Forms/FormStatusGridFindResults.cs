@@ -45,7 +45,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 components.Dispose();
             }
             // Clears the shared reference to this form whenever it is disposed.
-            GlobalUtilities.OpenFindGridResults = null;
+            WarehousingUtilities.OpenFindGridResults = null;
             base.Dispose(disposing);
         }
 
@@ -245,6 +245,7 @@ namespace CalteZo.AllOrdersMobile.Forms
 
         private void FormStatusGridFindResults_Load(object sender, EventArgs e)
         {
+            WarehousingUtilities.OpenFindGridResults = this;
             comboBoxItemAction.DataSource = EnumHelper.ToList(typeof(ItemActions));
             comboBoxItemAction.DisplayMember = "Value";
             comboBoxItemAction.ValueMember = "Key";

@@ -372,7 +372,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
 
             // In one-item-at-a-time mode no lookup happens here. The scan is only raised or focus
             // moves to quantity, and nothing happens at all when quantity scanning is off.
-            if (CurrentScanMode == ScanMode.OneItemAtATime && CanScanQty)
+            if (CurrentScanMode == ScanMode.Normal && CanScanQty)
             {
                 ChooseActionOnScan(checkBoxAutoScan.Checked);
             }

@@ -1,4 +1,5 @@
 using System;
+using Action = CalteZo.AllOrdersMobile.Classes.Action;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -112,7 +113,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
 		private void LoadForm(bool getLocations) 
 		{
 			if (getLocations) 
-                this._allLocations = Location.Search(null, null);
+                this._allLocations = Model.Location.Search(null, null);
 
 			// The list is replaced rather than cleared, because the pending list form was given
 			// the previous list.
@@ -278,7 +279,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
 		/// </summary>
 		private void HandleItemScaned()
 		{
-            var currentAdjustmentType = radioButtonAdd.Checked ? AdjustmentType.Add : AdjustmentType.Deduct;
+            var currentAdjustmentType = radioButtonAdd.Checked ? AdjustmentType.ADD : AdjustmentType.DEDUCT;
             // Scans are merged by item name, ignoring case, and by type, so the same item added
             // and deducted stays as two entries.
             Adjustments existingAdjustment = this._currentAdjustments.Find(p => 
