@@ -107,6 +107,31 @@ namespace CalteZo.AllOrdersMobile.Database
             } catch(Exception ex) {Logging.LogException(ex); return datareader;}
         }
 
+        /// <summary>
+        /// Runs a statement whose values are passed as parameters: each ? takes the next value.
+        /// </summary>
+        public static bool ExecuteNonQuery(string sqlQuery, params object[] values)
+        {
+            try
+            {
+                SQLiteCommand cmnd = CreateCommand(sqlQuery, values);
+                cmnd.ExecuteNonQuery();
+                cmnd.Dispose();
+            }
+            catch (Exception ex) { Logging.LogException(ex); return false; }
+
+            return true;
+        }
+
+        public static SQLiteDataReader ExecuteReader(string sqlQuery, params object[] values)
+        {
+            try
+            {
+                return CreateCommand(sqlQuery, values).ExecuteReader();
+            }
+            catch (Exception ex) { Logging.LogException(ex); return null; }
+        }
+
         public static string ExecuteScalar(string sqlQuery)
         {
             try
@@ -272,6 +297,14 @@ namespace CalteZo.AllOrdersMobile.Database
         #endregion
 
         #region Private Methods
+        private static SQLiteCommand CreateCommand(string sqlQuery, object[] values)
+        {
+            SQLiteCommand cmnd = new SQLiteCommand(sqlQuery, DatabaseConnection);
+            foreach (object value in values)
+                cmnd.Parameters.Add(new SQLiteParameter { Value = value });
+            return cmnd;
+        }
+
         private static void CreateTables()
         {
             SQLiteTransaction transaction = DatabaseConnection.BeginTransaction();

@@ -98,7 +98,7 @@ namespace CalteZo.AllOrdersMobile.Model
                 switch (action)
                 {
                     case AdjustAction.Delete:
-                        avail.Quantity += factor * prevQty;
+                        avail.Quantity -= factor * prevQty;
                         break;
                     case AdjustAction.Update:
                         // Only the net change is applied. For an ADD changed from 5 to 8, the
