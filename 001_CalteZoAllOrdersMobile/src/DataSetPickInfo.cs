@@ -11,7 +11,7 @@ namespace CalteZo.AllOrdersMobile
         public DataSetPickInfo()
         {
             DataSetName = "DataSetPickInfo";
-            Picks = new DataTable("Picks");
+            Picks = new PicksDataTable();
             Picks.Columns.Add("OrderID", typeof(int));
             Picks.Columns.Add("CustomerName", typeof(string));
             Picks.Columns.Add("LineNo", typeof(int));
@@ -25,6 +25,16 @@ namespace CalteZo.AllOrdersMobile
             Tables.Add(Picks);
         }
 
-        public DataTable Picks { get; private set; }
+        public PicksDataTable Picks { get; private set; }
+
+        public class PicksDataTable : DataTable
+        {
+            public PicksDataTable() : base("Picks") { }
+
+            public int Count
+            {
+                get { return Rows.Count; }
+            }
+        }
     }
 }
