@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Starts the AOWebServices stand-in (stubs/AOWebServicesStub) on 127.0.0.1, port $AOWS_PORT
+# (8080 when unset), then the program; the stand-in stops when the program ends.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build CalteZoAllOrdersMobile.slnx
+port="${AOWS_PORT:-8080}"
+mono stubs/AOWebServicesStub/bin/Debug/net48/AOWebServicesStub.exe "$port" &
+trap 'kill $!' EXIT
+echo "Web service URL to enter at login: http://127.0.0.1:$port/AOWebServices.asmx (user demo, password demo123)"
+cd 001_CalteZoAllOrdersMobile/bin/Debug/net48
+MONO_IOMAP=all mono CalteZoAllOrdersMobile.exe
