@@ -56,7 +56,8 @@ namespace CalteZoAllOrdersMobile.Tests
 
         public void Dispose()
         {
-            server.Kill();
+            if (!server.HasExited)
+                server.Kill();
             server.WaitForExit();
             server.Dispose();
         }
