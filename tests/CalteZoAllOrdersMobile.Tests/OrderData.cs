@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace CalteZoAllOrdersMobile.Tests
 {
     /// <summary>
-    /// Order and count data sets shaped like the server's, and a way to get past message boxes.
+    /// Order and count data sets shaped like the server's.
     /// </summary>
     internal static class OrderData
     {
@@ -82,28 +79,6 @@ namespace CalteZoAllOrdersMobile.Tests
             data.Tables["Table2"].Rows.Add(10, "WIDGET");
             data.Tables["Table3"].Rows.Add(100, "A-1");
             return data;
-        }
-
-        /// <summary>
-        /// Runs the action while a timer closes each message box it shows, and gives their number.
-        /// </summary>
-        public static int ClosingMessageBoxes(Action action)
-        {
-            int shown = 0;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        shown++;
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
         }
     }
 }

@@ -39,12 +39,13 @@ namespace CalteZoAllOrdersMobile.Tests
             // DenyReceivingMoreThanOrdered keeps a line from being received beyond its open
             // quantity.
             AppContext.CompanyPreferences.DenyReceivingMoreThanOrdered = 1;
-            bool scanned = true;
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => scanned = AppContext.AddScan(5, 1, 10, 6, 100, "")));
-            Assert.False(scanned);
-            Assert.True(AppContext.AddScan(5, 1, 10, 5, 100, ""));
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => scanned = AppContext.ValidateBin(100, 8)));
-            Assert.False(scanned);
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            {
+                Assert.False(AppContext.AddScan(5, 1, 10, 6, 100, ""));
+                Assert.True(AppContext.AddScan(5, 1, 10, 5, 100, ""));
+                Assert.False(AppContext.ValidateBin(100, 8));
+                Assert.Equal(new[] { "Unable to receive more than ordered!", "The bin is not in the order's location!" }, answers.Shown);
+            }
             AppContext.CompanyPreferences = new CompanyPreferenceContainer();
         }
     }

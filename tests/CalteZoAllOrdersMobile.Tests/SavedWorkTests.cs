@@ -1,8 +1,11 @@
 using System.Data;
+using System.Linq;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using CalteZo.AllOrdersMobile;
 using CalteZo.AllOrdersMobile.Classes;
+using CalteZo.AllOrdersMobile.Controls;
 using Xunit;
 using AppContext = CalteZo.AllOrdersMobile.AppContext;
 
@@ -35,7 +38,11 @@ namespace CalteZoAllOrdersMobile.Tests
             AppContext.DSPickInfo = new DataSetPickInfo();
             AppContext.DSSalesOrderInfo = OrderData.SalesOrders();
             AppContext.AddPick(1, 1, 10, 4, 100, "");
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => AppContext.SaveToDisk(Action.Ship)));
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            {
+                AppContext.SaveToDisk(Action.Ship);
+                Assert.Equal(new[] { "Data saved to disk!" }, answers.Shown);
+            }
             Assert.Equal((short)Action.Ship, SavedActionInTheFile());
 
             DataSet orders = ReadBack(new DataSet(), "ShippingInfo");
@@ -51,7 +58,8 @@ namespace CalteZoAllOrdersMobile.Tests
             AppContext.DSScanInfo = new DataSetScanInfo();
             AppContext.DSPurchaseOrderInfo = OrderData.PurchaseOrders();
             AppContext.AddScan(6, 1, 10, 2, 100, "LOT'1");
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => AppContext.SaveToDisk(Action.Receive)));
+            using (new MessageBoxAnswers())
+                AppContext.SaveToDisk(Action.Receive);
             Assert.Equal((short)Action.Receive, SavedActionInTheFile());
             Assert.Equal(typeof(System.DateTime), ReadBack(new DataSet(), "ReceiveInfo").Tables["Table"].Columns["LastModified"].DataType);
             Assert.Equal(new object[] { 6, "Tools Ltd", 1, 10, "WIDGET", 100, "A-1", "LOT'1", 2.0, "EA" }, ReadBack(new DataSetScanInfo(), "Received").Scans.Rows[0].ItemArray);
@@ -61,7 +69,8 @@ namespace CalteZoAllOrdersMobile.Tests
             AppContext.DSCountInfo.Tables["Table1"].Rows[0]["CntINewQty"] = 4m;
             AppContext.DSCounts.CountItems.Rows.Add(31, 100, 10, "", 4.0);
             Assert.Equal(-2.0, AppContext.DSCountInfo.Tables["Table1"].Rows[0]["Difference"]);
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => AppContext.SaveToDisk(Action.Count)));
+            using (new MessageBoxAnswers())
+                AppContext.SaveToDisk(Action.Count);
             Assert.Equal((short)Action.Count, SavedActionInTheFile());
             DataSet count = ReadBack(new DataSet(), "CountInfo");
             DataSetCountInfo counted = ReadBack(new DataSetCountInfo(), "Counted");
@@ -74,6 +83,53 @@ namespace CalteZoAllOrdersMobile.Tests
             AppContext.ClearDiskData();
             Assert.False(Directory.Exists(ProgramFolder + "\\SavedData"));
             Assert.Equal(-1, SavedActionInTheFile());
+        }
+
+        [Fact]
+        public void AStartWithSavedWorkOffersTheRestoreAndListsTheSavedOrdersWithTheirStatus()
+        {
+            AppContext.CompanyPreferences = new CompanyPreferenceContainer { AllowNegativeInventory = 1 };
+            AppContext.DSPickInfo = new DataSetPickInfo();
+            AppContext.DSSalesOrderInfo = OrderData.SalesOrders();
+            AppContext.AddPick(1, 1, 10, 10, 100, "");
+            AppContext.AddPick(1, 2, 20, 3, 100, "L1");
+            AppContext.AddPick(2, 1, 10, 6, 100, "");
+            AppContext.CompanyPreferences = new CompanyPreferenceContainer();
+            using (MessageBoxAnswers answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.No))
+            {
+                AppContext.SaveToDisk(Action.Ship);
+                AppContext.DSPickInfo = new DataSetPickInfo();
+                AppContext.DSSalesOrderInfo = OrderData.SalesOrders();
+                using (FormMain form = new FormMain())
+                {
+                    form.Show();
+                    DataGrid grid = Assert.IsType<UserControlSOList>(form.Controls[0]).dataGridSOList;
+                    Assert.Same(AppContext.BindingSourceOrders, grid.DataSource);
+                    // Open 10 and 3 with 13 picked, and open 5 with 6 picked.
+                    Assert.Equal(new[] { "Picked", "Partial" }, AppContext.DSSalesOrderInfo.Tables["Table"].Rows.Cast<DataRow>().Select(r => r["Status"]));
+                    Assert.Equal(19, AppContext.GetPickedQuantity(""));
+                    // The grid leaves the shared binding source before its window goes.
+                    grid.DataSource = null;
+                }
+                Assert.Contains("Type - Shipping", answers.Shown[1]);
+            }
+
+            AppContext.DSScanInfo = new DataSetScanInfo();
+            AppContext.DSPurchaseOrderInfo = OrderData.PurchaseOrders();
+            AppContext.AddScan(6, 1, 10, 4, 100, "");
+            using (new MessageBoxAnswers(DialogResult.OK, DialogResult.No))
+            {
+                AppContext.SaveToDisk(Action.Receive);
+                using (FormMain form = new FormMain())
+                {
+                    form.Show();
+                    DataGrid grid = Assert.IsType<UserControlPOList>(form.Controls[0]).dataGridPOList;
+                    // Nothing scanned of 8, and 4 of 4.
+                    Assert.Equal(new[] { "Open", "Received" }, AppContext.DSPurchaseOrderInfo.Tables["Table"].Rows.Cast<DataRow>().Select(r => r["Status"]));
+                    grid.DataSource = null;
+                }
+            }
+            AppContext.ClearDiskData();
         }
     }
 }

@@ -46,24 +46,23 @@ namespace CalteZoAllOrdersMobile.Tests
         public void AddPickRefusesStockTheBinLacksUnlessNegativeInventoryIsAllowed()
         {
             LoadOrders();
-            bool picked = true;
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            {
+                Assert.True(AppContext.AddPick(1, 1, 10, 3, 100, ""));
+                Assert.False(AppContext.AddPick(2, 1, 10, 3, 100, ""));
+                Assert.False(AppContext.AddPick(1, 2, 20, 1, 100, "L2"));
+                Assert.Equal(3, AppContext.GetPickedQuantity(""));
 
-            Assert.True(AppContext.AddPick(1, 1, 10, 3, 100, ""));
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => picked = AppContext.AddPick(2, 1, 10, 3, 100, "")));
-            Assert.False(picked);
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => picked = AppContext.AddPick(1, 2, 20, 1, 100, "L2")));
-            Assert.False(picked);
-            Assert.Equal(3, AppContext.GetPickedQuantity(""));
+                AppContext.CompanyPreferences.AllowNegativeInventory = 1;
+                Assert.True(AppContext.AddPick(2, 1, 10, 3, 100, ""));
+                Assert.Equal(new object[] { 2, "Bolt", 1, 10, "WIDGET", 100, "A-1", "", 3.0, "EA" }, AppContext.DSPickInfo.Picks.Rows[1].ItemArray);
 
-            AppContext.CompanyPreferences.AllowNegativeInventory = 1;
-            Assert.True(AppContext.AddPick(2, 1, 10, 3, 100, ""));
-            Assert.Equal(new object[] { 2, "Bolt", 1, 10, "WIDGET", 100, "A-1", "", 3.0, "EA" }, AppContext.DSPickInfo.Picks.Rows[1].ItemArray);
-
-            // DenyMoreThanOrdered keeps a line from being picked beyond its open quantity.
-            AppContext.CompanyPreferences.DenyMoreThanOrdered = 1;
-            Assert.Equal(1, OrderData.ClosingMessageBoxes(() => picked = AppContext.AddPick(2, 1, 10, 3, 100, "")));
-            Assert.False(picked);
-            Assert.True(AppContext.AddPick(2, 1, 10, 2, 100, ""));
+                // DenyMoreThanOrdered keeps a line from being picked beyond its open quantity.
+                AppContext.CompanyPreferences.DenyMoreThanOrdered = 1;
+                Assert.False(AppContext.AddPick(2, 1, 10, 3, 100, ""));
+                Assert.True(AppContext.AddPick(2, 1, 10, 2, 100, ""));
+                Assert.Equal(new[] { "Unable to pick! Neg. Inv. is not allowed!", "Unable to pick! Neg. Inv. is not allowed!", "Unable to pick more than ordered!" }, answers.Shown);
+            }
             AppContext.CompanyPreferences = new CompanyPreferenceContainer();
         }
 
