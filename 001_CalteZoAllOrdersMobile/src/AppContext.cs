@@ -14,9 +14,10 @@ namespace CalteZo.AllOrdersMobile
     /// count with the binding sources over their tables, the picks, scans and counts made so far,
     /// and the helpers that read and change them.
     /// </summary>
-    public static partial class AppContext
+    public static class AppContext
     {
         #region State
+        public static FormMain FormMainReference { get; set; }
         public static Settings Settings { get; private set; } = Settings.Load();
         public static Classes.Action CurrentAction { get; set; }
         /// <summary>
@@ -44,6 +45,25 @@ namespace CalteZo.AllOrdersMobile
         static AppContext()
         {
             DSCounts = new DataSetCountInfo();
+        }
+
+        private static Controls.UserControlPickItems userControlPickItems;
+        private static DataSet userControlPickItemsOrders;
+        /// <summary>
+        /// The pick screen, built on the current order when first shown, and again for other
+        /// sales orders.
+        /// </summary>
+        public static Controls.UserControlPickItems UserControlPickItems
+        {
+            get
+            {
+                if (userControlPickItems == null || userControlPickItemsOrders != DSSalesOrderInfo)
+                {
+                    userControlPickItems = new Controls.UserControlPickItems() { Dock = DockStyle.Fill };
+                    userControlPickItemsOrders = DSSalesOrderInfo;
+                }
+                return userControlPickItems;
+            }
         }
         #endregion
 

@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Reflection;
 using System.Xml.Serialization;
 
 namespace CalteZo.AllOrdersMobile
@@ -57,7 +55,7 @@ namespace CalteZo.AllOrdersMobile
 
         private static string FileName
         {
-            get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\App_Config.xml"; }
+            get { return AppContext.ProgramFolder + "\\App_Config.xml"; }
         }
 
         /// <summary>
