@@ -424,11 +424,10 @@ namespace CalteZo.AllOrdersMobile.Forms
         public FormCountItem(DataRowView drvCount)
             : this()
         {
+            comboBoxBin.SelectedValue = drvCount["BinID"];
+            comboBoxItem.SelectedValue = drvCount["ItemID"];
+            // Set after the item is selected, whose lookup points drvCount at the item's first row.
             this.drvCount = drvCount;
-
-            // SelectedValue is assigned the text form of the id.
-            comboBoxBin.SelectedValue = drvCount["BinID"].ToString();
-            comboBoxItem.SelectedValue = drvCount["ItemID"].ToString();
             textBoxLotSerial.Text = drvCount["LotSer"].ToString();
             LoadCount();
 
