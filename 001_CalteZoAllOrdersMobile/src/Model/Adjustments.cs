@@ -169,7 +169,7 @@ namespace CalteZo.AllOrdersMobile.Model
                     while (dr != null && dr.Read())
                     {
                         list.Add(new Adjustments(dr.GetInt32(0), dr.GetInt32(1), dr.GetInt32(2), dr.GetString(3),
-                            dr[4] as string, dr.GetInt32(5), dr[6] as string, dr[7] as string, dr.GetInt32(8),
+                            dr[4] as string, dr.GetInt32(5), Convert.ToString(dr[6]), dr[7] as string, dr.GetInt32(8),
                             dr.GetString(9), dr.GetInt32(10), dr.GetString(11), dr.GetDecimal(12),
                             (AdjustmentType)Enum.Parse(typeof(AdjustmentType), dr.GetString(13), true),
                             (AdjustmentStatus)Enum.Parse(typeof(AdjustmentStatus), dr.GetString(14), true),

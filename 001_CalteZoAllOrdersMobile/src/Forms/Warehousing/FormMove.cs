@@ -322,7 +322,6 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                     {
                         _adjustmentsList.Clear();
                         _currentMoveScreen = MoveScreen.From;
-                        Controls.RemoveAt(Controls.Count - 1);
                         LoadControlMoveFrom();
                     }
                     else
@@ -388,12 +387,13 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 var scanType = _userControlItemScan.GetScanType();
                 ItemInventory itemInv = _userControlItemScan.ItemValue;
                 string barcode = _userControlItemScan.ScanText;
-                // The inventory full name is preferred when the control resolved an item;
+                // The inventory full name and id are preferred when the control resolved an item;
                 // otherwise an item scan falls back to the raw scanned text as the item name, and
                 // a lot scan leaves ItemName unset.
                 if (itemInv != null && !string.IsNullOrEmpty(itemInv.FullName))
                 {
                     newAdjustment.ItemName = itemInv.FullName;
+                    newAdjustment.ItemId = itemInv.NCItemInventoryID;
                 }
                 else if (scanType == SearchTypes.Item)
                 {
