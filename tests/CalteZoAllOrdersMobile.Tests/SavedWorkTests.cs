@@ -80,6 +80,7 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal(-2.0, ((DataRowView)AppContext.BindingSourceCountItems.Current)["Difference"]);
             Assert.Equal(new object[] { 31, 100, 10, "", 4.0 }, counted.CountItems.Rows[0].ItemArray);
 
+            AppContext.DSCounts.Clear();
             AppContext.ClearDiskData();
             Assert.False(Directory.Exists(ProgramFolder + "\\SavedData"));
             Assert.Equal(-1, SavedActionInTheFile());
