@@ -51,13 +51,15 @@ namespace CalteZo.AllOrdersMobile
         private static DataSet userControlPickItemsOrders;
         /// <summary>
         /// The pick screen, built on the current order when first shown, and again for other
-        /// sales orders.
+        /// sales orders or when another order was chosen than the one whose line it shows.
         /// </summary>
         public static Controls.UserControlPickItems UserControlPickItems
         {
             get
             {
-                if (userControlPickItems == null || userControlPickItemsOrders != DSSalesOrderInfo)
+                DataRowView line = BindingSourceOrderLineItems.Current as DataRowView;
+                if (userControlPickItems == null || userControlPickItemsOrders != DSSalesOrderInfo ||
+                    line == null || !line["OrderID"].Equals(((DataRowView)BindingSourceOrders.Current)["OrderID"]))
                 {
                     userControlPickItems = new Controls.UserControlPickItems() { Dock = DockStyle.Fill };
                     userControlPickItemsOrders = DSSalesOrderInfo;

@@ -89,6 +89,7 @@ namespace CalteZoAllOrdersMobile.Tests
                 Screen.Click(form, "buttonViewLines");
                 Assert.Equal("Corner Store", form.Controls.Find("labelCustomer", true)[0].Text);
                 Screen.Click(form, "buttonOpenSelected");
+                pickItems = Assert.IsType<UserControlPickItems>(form.Controls[0]);
                 Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
                 Screen.Type(pickItems, "textBoxQuantity", "2");
                 pickItems.PickItem();

@@ -509,7 +509,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 		#region Constructor
 		/// <summary>
 		/// Builds the controls, binds the bin list to the shared bin binding source, then fills the
-		/// screen from the current order and line. With ScanScanBin on, the bin selection is
+		/// screen from the current order and a line of it. With ScanScanBin on, the bin selection is
 		/// cleared so the user has to scan or pick a bin first, and focus starts on the bin box;
 		/// otherwise focus starts on the item box.
 		/// </summary>
@@ -523,6 +523,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 			comboBoxBins.ValueMember = "BinID";
 			comboBoxBins.DataSource = AppContext.BindingSourceBins.List;
             this.chkLockItem.Visible = false;
+			SyncPOLineItemWithPO();
 			RefreshScreen(true);
             if (AppContext.Settings.ScanScanBin) comboBoxBins.SelectedIndex = -1;
             if (AppContext.Settings.ScanScanBin) comboBoxBins.Focus();
@@ -835,13 +836,14 @@ namespace CalteZo.AllOrdersMobile.Controls
 			{
                 string binFilter = string.Format("LocID = {0}", drvRowPO["LocationID"].ToString());
                 AppContext.BindingSourceBins.Filter = binFilter;
+				// The combo's values are the bins' int ids, and Mono selects only an equal value.
 				if (userBinId == null || userBinId == string.Empty || userBinId == strBin)
 				{
-                    comboBoxBins.SelectedValue = strBin;
+                    comboBoxBins.SelectedValue = strBin == string.Empty ? (object)strBin : int.Parse(strBin);
 				}
 				else
 				{
-					comboBoxBins.SelectedValue = userBinId;
+					comboBoxBins.SelectedValue = int.Parse(userBinId);
 				}
 			}
 

@@ -1,0 +1,103 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using CalteZo.AllOrdersMobile;
+using CalteZo.AllOrdersMobile.Controls;
+using CalteZo.AllOrdersMobile.Forms;
+using Xunit;
+using static CalteZoAllOrdersMobile.Tests.ModalSteps;
+using AppContext = CalteZo.AllOrdersMobile.AppContext;
+
+namespace CalteZoAllOrdersMobile.Tests
+{
+    public class ShipPickScreenTests : IClassFixture<AOWebServicesFixture>
+    {
+        private readonly AOWebServicesFixture server;
+
+        public ShipPickScreenTests(AOWebServicesFixture server)
+        {
+            this.server = server;
+        }
+
+        private static string[] Rows(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(row => string.Join(" ", row.ItemArray)).ToArray();
+        }
+
+        private static string[] Picks()
+        {
+            return AppContext.DSPickInfo.Picks.Select().Select(pick => pick["LineNo"] + " " + pick["BinName"] + " " + pick["LotSer"] + " " + pick["QtyPicked"]).ToArray();
+        }
+
+        [Fact]
+        public void ALotIsPickedFromTheAvailableListAndByScanThenEditedAndDeletedInThePickList()
+        {
+            string[] available = null, pickList = null, required = null;
+            string leftToPick = null;
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (ModalSteps steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                Screen.Type(form, "textBoxOrder", "5002");
+                Screen.Click(form, "buttonGo");
+                Screen.Click(form, "buttonStartPicking");
+                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                // Line 2 of order 5002: 3 Paint Can, whose lots LOT-A (8) and LOT-B (5) lie in bin A-02.
+                Click(pickItems, "pictureBoxNextSOL");
+                steps.On<FormAvailableList>(f =>
+                {
+                    DataGrid lots = Get<DataGrid>(f, "dataGridAvailable");
+                    lots.CurrentRowIndex = 1;
+                    Click(f, "buttonPerformPick");
+                    available = Rows((DataTable)((BindingSource)lots.DataSource).DataSource);
+                    leftToPick = Get<Label>(f, "labelLeftToPick").Text;
+                    f.Close();
+                });
+                Screen.Click(pickItems, "buttonAvailableList");
+                steps.Verify();
+
+                Screen.Type(pickItems, "textBoxScanItem", "Paint Can");
+                Screen.Type(pickItems, "textBoxLotSer", "LOT-X");
+                Screen.Type(pickItems, "textBoxQuantity", "2");
+                Screen.Click(pickItems, "buttonPick");
+                Screen.Type(pickItems, "textBoxScanItem", "Paint Can");
+                Screen.Type(pickItems, "textBoxLotSer", "LOT-B");
+                Screen.Type(pickItems, "textBoxQuantity", "2");
+                Screen.Click(pickItems, "buttonPick");
+                Assert.Equal(new[] { "2 A-02 LOT-B 1", "2 A-02 LOT-B 2" }, Picks());
+
+                // The first pick becomes 3, the second is deleted.
+                steps.On<FormPickList>(f =>
+                {
+                    DataGrid picks = Get<DataGrid>(f, "dataGridPickList");
+                    Click(f, "buttonEditPick");
+                    picks.CurrentRowIndex = 1;
+                    Click(f, "buttonDeletePick");
+                    pickList = ((BindingSource)picks.DataSource).Cast<DataRowView>().Select(pick => pick["QtyPicked"].ToString()).ToArray();
+                    Click(f, "btnCancel");
+                }).On<FormEditPick>(f =>
+                {
+                    Get<TextBox>(f, "textBoxPickQty").Text = "3";
+                    Click(f, "buttonOK");
+                }).On<FormRequiredList>(f =>
+                {
+                    required = Rows((DataTable)Get<DataGrid>(f, "dataGridRequiredList").DataSource);
+                    f.Close();
+                });
+                Screen.Click(pickItems, "buttonPickList");
+                Screen.Click(pickItems, "buttonRequiredList");
+                steps.Verify();
+
+                Assert.Equal(new[] { "Pick made!", "Invalid Lot / Serial #!", "Are you sure you want to delete this pick?" }, answers.Shown);
+                Assert.Equal("10", form.Controls.Find("labelAvailable", true)[0].Text);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal(new[] { "LOT-A 8 0", "LOT-B 5 1" }, available);
+            Assert.Equal("2", leftToPick);
+            Assert.Equal(new[] { "3" }, pickList);
+            Assert.Equal(new[] { "2 A-02 LOT-B 3" }, Picks());
+            Assert.Equal(new[] { "5002 Bright Shop 3 3" }, required);
+        }
+    }
+}
