@@ -10,8 +10,8 @@ namespace CalteZoAllOrdersMobile.Tests
     /// Drives the program's modal forms as a user would, since ShowDialog waits for clicks: each
     /// step waits until a form of its type is the top one, then acts on it from this thread's timer.
     /// A step may open the next form and wait for it, as a click does. Message boxes are left to
-    /// MessageBoxAnswers. A step that throws, or steps left after a minute, close every form, and
-    /// Verify throws that failure.
+    /// MessageBoxAnswers. A step that throws, or a minute gone, close every form, and Verify throws
+    /// that failure.
     /// </summary>
     public sealed class ModalSteps : IDisposable
     {
@@ -26,8 +26,8 @@ namespace CalteZoAllOrdersMobile.Tests
             timer.Tick += delegate
             {
                 List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
-                if (failure == null && steps.Count > 0 && DateTime.Now > deadline)
-                    failure = new TimeoutException("No " + steps.Peek().Key.Name + " came up.");
+                if (failure == null && DateTime.Now > deadline)
+                    failure = new TimeoutException(steps.Count > 0 ? "No " + steps.Peek().Key.Name + " came up." : "A form stayed open.");
                 if (open.Count == 0)
                     return;
                 Form top = open[open.Count - 1];

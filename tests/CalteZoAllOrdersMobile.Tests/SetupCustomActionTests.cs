@@ -58,6 +58,9 @@ namespace CalteZoAllOrdersMobile.Tests
                 {
                     foreach (Form box in Application.OpenForms)
                     {
+                        // A form disposed while it loaded stays listed under Mono, hidden.
+                        if (!box.Visible)
+                            continue;
                         caption = box.Text;
                         box.Close();
                         return;
