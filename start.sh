@@ -8,5 +8,7 @@ port="${AOWS_PORT:-8080}"
 mono stubs/AOWebServicesStub/bin/Debug/net48/AOWebServicesStub.exe "$port" &
 trap 'kill $!' EXIT
 echo "Web service URL to enter at login: http://127.0.0.1:$port/AOWebServices.asmx (user demo, password demo123)"
+# Without a sound card the beeps go to the null device of stubs/alsa.
+[ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/alsa/asound.conf"
 cd 001_CalteZoAllOrdersMobile/bin/Debug/net48
 MONO_IOMAP=all mono CalteZoAllOrdersMobile.exe
