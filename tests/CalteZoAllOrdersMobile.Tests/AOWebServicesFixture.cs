@@ -4,6 +4,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using CalteZo.AllOrdersMobile.AOWebServicesReference;
+using CalteZo.AllOrdersMobile.Classes;
+using CalteZo.AllOrdersMobile.Database;
+using Xunit;
 using AppContext = CalteZo.AllOrdersMobile.AppContext;
 
 namespace CalteZoAllOrdersMobile.Tests
@@ -52,6 +55,18 @@ namespace CalteZoAllOrdersMobile.Tests
                 Dispose();
                 throw;
             }
+        }
+
+        /// <summary>
+        /// What the login screen does after the login call (preferences, general data), with no
+        /// adjustments pending: the start of each warehousing test.
+        /// </summary>
+        public void StartWarehousing()
+        {
+            SQLiteDatabase.InitializeDatabase();
+            WarehousingUtilities.PopulateSettingsWithPreferences();
+            Assert.True(WarehousingUtilities.SynchronizeGeneralData());
+            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
         }
 
         public void Dispose()

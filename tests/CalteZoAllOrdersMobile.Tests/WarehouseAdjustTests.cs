@@ -24,11 +24,7 @@ namespace CalteZoAllOrdersMobile.Tests
     {
         public WarehouseAdjustTests(AOWebServicesFixture server)
         {
-            // What the login screen does after the login call.
-            SQLiteDatabase.InitializeDatabase();
-            WarehousingUtilities.PopulateSettingsWithPreferences();
-            Assert.True(WarehousingUtilities.SynchronizeGeneralData());
-            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
+            server.StartWarehousing();
         }
 
         private static decimal ServerStock(string item)

@@ -21,11 +21,7 @@ namespace CalteZoAllOrdersMobile.Tests
     {
         public WarehouseFindTests(AOWebServicesFixture server)
         {
-            // What the login screen does after the login call.
-            SQLiteDatabase.InitializeDatabase();
-            WarehousingUtilities.PopulateSettingsWithPreferences();
-            Assert.True(WarehousingUtilities.SynchronizeGeneralData());
-            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
+            server.StartWarehousing();
         }
 
         private static List<string> Rows(FormStatusGridFindResults grid)

@@ -22,11 +22,7 @@ namespace CalteZoAllOrdersMobile.Tests
     {
         public WarehouseMoveTests(AOWebServicesFixture server)
         {
-            // What the login screen does after the login call.
-            SQLiteDatabase.InitializeDatabase();
-            WarehousingUtilities.PopulateSettingsWithPreferences();
-            Assert.True(WarehousingUtilities.SynchronizeGeneralData());
-            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
+            server.StartWarehousing();
         }
 
         internal static List<string> ServerStock(int location, string bin)

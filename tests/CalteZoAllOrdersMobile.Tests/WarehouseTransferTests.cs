@@ -18,11 +18,7 @@ namespace CalteZoAllOrdersMobile.Tests
     {
         public WarehouseTransferTests(AOWebServicesFixture server)
         {
-            // What the login screen does after the login call.
-            SQLiteDatabase.InitializeDatabase();
-            WarehousingUtilities.PopulateSettingsWithPreferences();
-            Assert.True(WarehousingUtilities.SynchronizeGeneralData());
-            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
+            server.StartWarehousing();
         }
 
         private static void MoveTo(FormMove move, int location, string bin)
