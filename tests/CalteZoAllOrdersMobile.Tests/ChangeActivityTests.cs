@@ -1,8 +1,11 @@
+using System.Windows.Forms;
 using CalteZo.AllOrdersMobile;
 using CalteZo.AllOrdersMobile.Controls;
 using CalteZo.AllOrdersMobile.Forms;
 using Xunit;
 using static CalteZoAllOrdersMobile.Tests.ModalSteps;
+using Action = CalteZo.AllOrdersMobile.Classes.Action;
+using AppContext = CalteZo.AllOrdersMobile.AppContext;
 
 namespace CalteZoAllOrdersMobile.Tests
 {
@@ -34,6 +37,33 @@ namespace CalteZoAllOrdersMobile.Tests
                 Assert.IsType<UserControlActivitySelector>(form.Controls[0]);
                 Assert.True(form.Controls[0].Controls["buttonShip"].Visible);
             }
+        }
+
+        [Fact]
+        public void ChangeActivityAfterWorkResumedOfflineShowsTheLogin()
+        {
+            // A new start: nobody has logged in.
+            AppContext.UserRoles = null;
+            AppContext.DSPickInfo = new DataSetPickInfo();
+            AppContext.DSSalesOrderInfo = OrderData.SalesOrders();
+            // Save to Disk, No at the restore prompt, then OK to Abandon.
+            using (new MessageBoxAnswers(DialogResult.OK, DialogResult.No, DialogResult.OK))
+            using (FormMain form = new FormMain())
+            {
+                AppContext.SaveToDisk(Action.Ship);
+                AppContext.FormMainReference = form;
+                form.Show();
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+                Screen.Click(form, "buttonStopPicking");
+                Screen.Click(form, "buttonChangeActivity");
+                Assert.IsType<UserControlLogIn>(form.Controls[0]);
+                Screen.Type(form, "textBoxWebServiceUrl", server.Url);
+                Screen.Type(form, "textBoxUserName", AOWebServicesFixture.UserName);
+                Screen.Type(form, "textBoxPassword", AOWebServicesFixture.Password);
+                Screen.Click(form, "buttonLogIn");
+                Assert.IsType<UserControlActivitySelector>(form.Controls[0]);
+            }
+            AppContext.ClearDiskData();
         }
     }
 }

@@ -136,5 +136,34 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal("2:-23 4:-1", edited);
             Assert.Equal("4:-1", left);
         }
+
+        [Fact]
+        public void ALineWhoseBinAndItemAreTypedAsAScannerTypesThemIsSaved()
+        {
+            string counted = null;
+            using (var answers = new MessageBoxAnswers())
+            using (var steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonCount"))
+            {
+                Screen.Type(form, "textBoxCount", "301");
+                Screen.Click(form, "buttonGo");
+                steps.On<FormCountItem>(f =>
+                {
+                    // Keys go to the combo's text box and select no list entry.
+                    Get<TextBox>(Get<ComboBox>(f, "comboBoxBin"), "textbox_ctrl").Text = "A-01";
+                    Get<TextBox>(Get<ComboBox>(f, "comboBoxItem"), "textbox_ctrl").Text = "Widget Small";
+                    Click(f, "buttonCheck");
+                    Type(f, "textBoxNewQty", "38");
+                    Click(f, "buttonSaveNew");
+                    counted = Counted();
+                    Click(f, "buttonCancel");
+                });
+                Screen.Click(form, "buttonPerformCount");
+                steps.Verify();
+                Assert.Empty(answers.Shown);
+            }
+            AppContext.DSCounts.Clear();
+            Assert.Equal("1:38", counted);
+        }
     }
 }

@@ -99,5 +99,22 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal("16", leftToScan);
             Assert.Equal(new[] { "7001 1 B-01 4", "7001 2 A-02 1" }, AppContext.DSScanInfo.Scans.Select().Select(scan => scan["OrderID"] + " " + scan["LineNo"] + " " + scan["BinName"] + " " + scan["QtyScanned"]));
         }
+
+        [Fact]
+        public void ALotTrackedItemScannedFromAnotherItemsLineNeedsItsLot()
+        {
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (FormMain form = Screen.Start(server.Url, "buttonReceive"))
+            {
+                Screen.Type(form, "textBoxOrder", "7001,7002");
+                Screen.Click(form, "buttonGo");
+                Assert.Equal("7001", StartScanning(form, 0)[0]);
+                Scan(form, "Paint Can", "A-02", "1");
+                Assert.Equal(new[] { "Lot / Serial # must be scanned!" }, answers.Shown);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlPOList)form.Controls[0]).dataGridPOList.DataSource = null;
+            }
+            Assert.Equal(0, AppContext.DSScanInfo.Scans.Rows.Count);
+        }
     }
 }

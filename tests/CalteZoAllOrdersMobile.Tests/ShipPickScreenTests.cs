@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using CalteZo.AllOrdersMobile;
 using CalteZo.AllOrdersMobile.Controls;
@@ -98,6 +99,47 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal(new[] { "3" }, pickList);
             Assert.Equal(new[] { "2 A-02 LOT-B 3" }, Picks());
             Assert.Equal(new[] { "5002 Bright Shop 3 3" }, required);
+        }
+
+        [Fact]
+        public void APickedLineGoesOnToTheItemsLineOfTheNextOrderAndARefusedPickIsNotReportedAsMade()
+        {
+            // The walk to the next order once never ended; the test thread is stopped after 30 s.
+            Thread test = Thread.CurrentThread;
+            using (new System.Threading.Timer(_ => test.Abort(), null, 30000, Timeout.Infinite))
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (ModalSteps steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                Screen.Type(form, "textBoxOrder", "5001,5003");
+                Screen.Click(form, "buttonGo");
+                Screen.Click(form, "buttonStartPicking");
+                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                // Widget Small's line of 5001 is picked: the screen goes on to its line of 5003.
+                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
+                Screen.Type(pickItems, "textBoxQuantity", "5");
+                Screen.Click(pickItems, "buttonPick");
+                Assert.Equal(new[] { "5003", "Widget Small" }, new[] { Get<Label>(pickItems, "labelOrder").Text, ((DataRowView)AppContext.BindingSourceOrderLineItems.Current)["ItemName"].ToString() });
+
+                // Gadget Pro's serial is picked on its line of 5001, then picked again from the
+                // available list.
+                Screen.Type(pickItems, "textBoxScanItem", "Gadget Pro");
+                Screen.Type(pickItems, "textBoxLotSer", "SN-1001");
+                Screen.Type(pickItems, "textBoxQuantity", "1");
+                Screen.Click(pickItems, "buttonPick");
+                Assert.Equal("5001", Get<Label>(pickItems, "labelOrder").Text);
+                steps.On<FormAvailableList>(f =>
+                {
+                    Click(f, "buttonPerformPick");
+                    f.Close();
+                });
+                Screen.Click(pickItems, "buttonAvailableList");
+                steps.Verify();
+                Assert.Equal(new[] { "Unable to pick! Neg. Inv. is not allowed!" }, answers.Shown);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal(new[] { "1 A-01  5", "2 A-01 SN-1001 1" }, Picks());
         }
     }
 }

@@ -90,5 +90,32 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Contains("Widget Small//25", reloaded);
             SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
         }
+
+        [Fact]
+        public void GoOnTheEmptyResultsOfAnUnknownBinAsksForAnItem()
+        {
+            using (var answers = new MessageBoxAnswers())
+            using (var steps = new ModalSteps())
+            using (var menu = new FormWarehousingMenu())
+            {
+                steps.On<FormWarehousingMenu>(f => Click(f, "findButton"))
+                    .On<FormFind>(f =>
+                    {
+                        Get<UserControlLocation>(f, "userControlLocation1").SetLocation(1);
+                        Get<UserControlScan>(f, "userControlScan1").ScanText = "Z-99";
+                        Click(f, "buttonPickSelected");
+                    })
+                    .On<FormStatusGridFindResults>(f =>
+                    {
+                        Get<ComboBox>(f, "comboBoxItemAction").SelectedIndex = (int)ItemActions.MovePartiallyToBin;
+                        Click(f, "buttonGo");
+                        Click(f, "btnClose");
+                    })
+                    .On<FormWarehousingMenu>(f => Click(f, "changeActivityButton"));
+                menu.ShowDialog();
+                steps.Verify();
+                Assert.Equal(new[] { "Please select an item in the grid." }, answers.Shown);
+            }
+        }
     }
 }

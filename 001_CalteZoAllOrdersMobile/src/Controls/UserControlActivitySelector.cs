@@ -126,10 +126,17 @@ namespace CalteZo.AllOrdersMobile.Controls
         #region Methods
         /// <summary>
         /// Shows only the activities of the logged in user: Tables[0] of the login reply holds one
-        /// row per permitted activity, its Activity column naming an Action.
+        /// row per permitted activity, its Activity column naming an Action. With nobody logged in
+        /// (work resumed offline) the login screen is shown instead, and comes back here.
         /// </summary>
         public void ApplyPermissions()
         {
+            if (AppContext.UserRoles == null)
+            {
+                AppContext.FormMainReference.LoadControlLogIn();
+                ((UserControlLogIn)AppContext.FormMainReference.Controls[0]).ShowActivities = true;
+                return;
+            }
             DataTable dtPermissions = AppContext.UserRoles.Tables[0];
             buttonShip.Visible = dtPermissions.Select("Activity = '" + Action.Ship + "'").Length > 0;
             buttonReceive.Visible = dtPermissions.Select("Activity = '" + Action.Receive + "'").Length > 0;

@@ -28,6 +28,8 @@ namespace CalteZo.AllOrdersMobile.Controls
         private System.Windows.Forms.Label labelPassword;
         public System.Windows.Forms.TextBox textBoxPassword;
         private System.Windows.Forms.Button buttonLogIn;
+        /// <summary>Set when the login stands in for the activity selector, which it then shows.</summary>
+        public bool ShowActivities;
 
         #endregion
 
@@ -216,7 +218,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 
                 // Saved work that the user chose to upload at start goes back to its list;
                 // otherwise the user chooses an activity.
-                switch (AppContext.Settings.SavedAction)
+                switch (ShowActivities ? -1 : AppContext.Settings.SavedAction)
                 {
                     case (short)Action.Ship:
                         AppContext.FormMainReference.LoadControlSOList();

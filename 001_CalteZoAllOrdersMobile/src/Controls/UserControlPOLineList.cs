@@ -96,6 +96,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridPOLineList.HeaderBackColor = Color.White;
             this.dataGridPOLineList.Location = new Point(3, 85);
             this.dataGridPOLineList.Name = "dataGridPOLineList";
+            this.dataGridPOLineList.AllowSorting = false;
             this.dataGridPOLineList.Size = new Size(234, 154);
             this.dataGridPOLineList.TabIndex = 0;
             this.dataGridPOLineList.TableStyles.Add(this.dataGridTableStyle);

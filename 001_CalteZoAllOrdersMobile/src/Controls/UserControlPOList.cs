@@ -118,6 +118,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridPOList.HeaderBackColor = System.Drawing.Color.White;
             this.dataGridPOList.Location = new System.Drawing.Point(3, 26);
             this.dataGridPOList.Name = "dataGridPOList";
+            this.dataGridPOList.AllowSorting = false;
             this.dataGridPOList.Size = new System.Drawing.Size(234, 144);
             this.dataGridPOList.TabIndex = 0;
             this.dataGridPOList.TableStyles.Add(this.dataGridTableStyle);

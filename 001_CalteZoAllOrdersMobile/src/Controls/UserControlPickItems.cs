@@ -202,17 +202,17 @@ namespace CalteZo.AllOrdersMobile.Controls
             int iCurrentSOID = int.Parse(salesOrderRow["OrderID"].ToString());
 
             // The walk assumes orders are sorted by OrderID ascending, mirroring
-            // SyncSOLineItemWithSO. It has no other exit, so the line's OrderID must exist among
-            // the orders.
+            // SyncSOLineItemWithSO: back to a lower OrderID, on to a higher one. It has no other
+            // exit, so the line's OrderID must exist among the orders.
             while (iSOIID != iCurrentSOID)
             {
                 if (iSOIID < iCurrentSOID)
                 {
-                    AppContext.BindingSourceOrders.MoveNext();
+                    AppContext.BindingSourceOrders.MovePrevious();
                 }
                 else
                 {
-                    AppContext.BindingSourceOrders.MovePrevious();
+                    AppContext.BindingSourceOrders.MoveNext();
                 }
                 salesOrderRow = (DataRowView)AppContext.BindingSourceOrders.Current;
                 iCurrentSOID = int.Parse(salesOrderRow["OrderID"].ToString());

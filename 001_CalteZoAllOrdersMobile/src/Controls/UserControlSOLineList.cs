@@ -96,6 +96,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridSOLineList.HeaderBackColor = Color.White;
             this.dataGridSOLineList.Location = new Point(3, 85);
             this.dataGridSOLineList.Name = "dataGridSOLineList";
+            this.dataGridSOLineList.AllowSorting = false;
             this.dataGridSOLineList.Size = new Size(234, 154);
             this.dataGridSOLineList.TabIndex = 0;
             this.dataGridSOLineList.TableStyles.Add(this.dataGridTableStyle);

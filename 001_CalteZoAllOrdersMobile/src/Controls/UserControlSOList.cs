@@ -118,6 +118,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridSOList.HeaderBackColor = System.Drawing.Color.White;
             this.dataGridSOList.Location = new System.Drawing.Point(3, 26);
             this.dataGridSOList.Name = "dataGridSOList";
+            this.dataGridSOList.AllowSorting = false;
             this.dataGridSOList.Size = new System.Drawing.Size(234, 144);
             this.dataGridSOList.TabIndex = 0;
             this.dataGridSOList.TableStyles.Add(this.dataGridTableStyle);

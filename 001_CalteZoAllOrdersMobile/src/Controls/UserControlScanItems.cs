@@ -593,11 +593,6 @@ namespace CalteZo.AllOrdersMobile.Controls
 
 			DataRowView drvRow = AppContext.BindingSourceOrders.Current as DataRowView;
 			DataRowView drvRow1 = AppContext.BindingSourceOrderLineItems.Current as DataRowView;
-			// Filtering the item source to the current line's item makes its Current row the item
-			// master row. The HasLotSer check below reads that row, so it reflects the line before
-			// any seek.
-			AppContext.BindingSourceItems.Filter = string.Format("NCItemInventoryID = {0}", drvRow1["ItemID"]);
-			DataRowView drvRow2 = AppContext.BindingSourceItems.Current as DataRowView;
 
 			int itemId = AppContext.GetItemID(textBoxScanItem.Text, Classes.Action.Receive);
 
@@ -606,6 +601,10 @@ namespace CalteZo.AllOrdersMobile.Controls
 				MessageBox.Show("Invalid item!","Error",MessageBoxButtons.OK,MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1);
                 return;
 			}
+			// Filtering the item source to the scanned item makes its Current row the item
+			// master row. The HasLotSer check below reads that row.
+			AppContext.BindingSourceItems.Filter = string.Format("NCItemInventoryID = {0}", itemId);
+			DataRowView drvRow2 = AppContext.BindingSourceItems.Current as DataRowView;
 
 			// 2015-10-03 Obey current item of the binding source (should equal current item in other bindings)
             drvRow1 = AppContext.BindingSourceOrderLineItems.Current as DataRowView;

@@ -135,14 +135,13 @@ namespace CalteZo.AllOrdersMobile.Forms
                 DataRowView drPickBin = AppContext.BindingSourcePickPathBins.Current as DataRowView;
                 
                 // Each press records a quantity of 1 from the selected lot or serial in this bin.
-                AppContext.AddPick( int.Parse(drOrd["OrderID"].ToString()),
+                if (AppContext.AddPick( int.Parse(drOrd["OrderID"].ToString()),
                                     int.Parse(drOrderItem["LineNo"].ToString()),
                                     int.Parse(drPickBin["ItemID"].ToString()),
                                     1,
                                     this.BinID,
-                                    drAvail["Lt / Sr No"].ToString());
-
-                MessageBox.Show("Pick made!");
+                                    drAvail["Lt / Sr No"].ToString()))
+                    MessageBox.Show("Pick made!");
 
                 // Reload the screen
                 this.FormAvailableList_Load(this,EventArgs.Empty);

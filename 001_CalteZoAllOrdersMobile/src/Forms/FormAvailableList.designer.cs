@@ -57,6 +57,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridAvailable.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
             this.dataGridAvailable.Location = new System.Drawing.Point(3, 124);
             this.dataGridAvailable.Name = "dataGridAvailable";
+            this.dataGridAvailable.AllowSorting = false;
             this.dataGridAvailable.Size = new System.Drawing.Size(234, 144);
             this.dataGridAvailable.TabIndex = 0;
             this.dataGridAvailable.TableStyles.Add(this.dataGridTableStyle);

@@ -488,8 +488,8 @@ namespace CalteZo.AllOrdersMobile.Forms
                     {
                         DataRow NewRow = AppContext.DSCounts.CountItems.NewRow();
                         NewRow["CIID"] = drvCount["CIID"].ToString();
-                        NewRow["BinID"] = comboBoxBin.SelectedValue;
-                        NewRow["ItemID"] = comboBoxItem.SelectedValue;
+                        NewRow["BinID"] = drvCount["BinID"];
+                        NewRow["ItemID"] = drvCount["ItemID"];
                         NewRow["LotSer"] = textBoxLotSerial.Text;
                         NewRow["CntINewQty"] = iNewQty;
                         NewRow.EndEdit();

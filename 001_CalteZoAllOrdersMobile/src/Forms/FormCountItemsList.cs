@@ -315,6 +315,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridCountItems.BackgroundColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(128)));
             this.dataGridCountItems.Location = new System.Drawing.Point(3, 117);
             this.dataGridCountItems.Name = "dataGridCountItems";
+            this.dataGridCountItems.AllowSorting = false;
             this.dataGridCountItems.Size = new System.Drawing.Size(234, 122);
             this.dataGridCountItems.TabIndex = 7;
             this.dataGridCountItems.TableStyles.Add(this.dataGridTableStyle1);

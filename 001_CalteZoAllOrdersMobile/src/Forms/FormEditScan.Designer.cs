@@ -186,6 +186,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             // 
             this.comboBoxBin.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
+            this.comboBoxBin.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxBin.Location = new System.Drawing.Point(90, 221);
             this.comboBoxBin.Name = "comboBoxBin";
             this.comboBoxBin.Size = new System.Drawing.Size(147, 22);

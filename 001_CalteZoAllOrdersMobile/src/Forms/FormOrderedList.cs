@@ -189,6 +189,7 @@ namespace CalteZo.AllOrdersMobile.Forms
 			this.dataGridOrderedList.BackgroundColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(128)), ((System.Byte)(128)));
 			this.dataGridOrderedList.Location = new System.Drawing.Point(3, 67);
 			this.dataGridOrderedList.Name = "dataGridOrderedList";
+			this.dataGridOrderedList.AllowSorting = false;
 			this.dataGridOrderedList.Size = new System.Drawing.Size(234, 224);
 			this.dataGridOrderedList.TabIndex = 0;
 			this.dataGridOrderedList.TableStyles.Add(this.dataGridTableStyle1);

@@ -233,6 +233,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridPickList.HeaderBackColor = Color.White;
             this.dataGridPickList.Location = new Point(3, 75);
             this.dataGridPickList.Name = "dataGridPickList";
+            this.dataGridPickList.AllowSorting = false;
             this.dataGridPickList.Size = new Size(234, 193);
             this.dataGridPickList.TabIndex = 2;
             this.dataGridPickList.TableStyles.Add(this.dataGridTableStyle1);

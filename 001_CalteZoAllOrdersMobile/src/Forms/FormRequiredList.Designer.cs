@@ -97,6 +97,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridRequiredList.HeaderBackColor = System.Drawing.Color.White;
             this.dataGridRequiredList.Location = new System.Drawing.Point(3, 67);
             this.dataGridRequiredList.Name = "dataGridRequiredList";
+            this.dataGridRequiredList.AllowSorting = false;
             this.dataGridRequiredList.Size = new System.Drawing.Size(234, 224);
             this.dataGridRequiredList.TabIndex = 0;
             this.dataGridRequiredList.TableStyles.Add(this.dataGridTableStyle1);

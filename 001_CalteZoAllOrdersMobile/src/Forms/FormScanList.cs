@@ -132,6 +132,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridScanList.HeaderBackColor = System.Drawing.Color.White;
             this.dataGridScanList.Location = new System.Drawing.Point(3, 52);
             this.dataGridScanList.Name = "dataGridScanList";
+            this.dataGridScanList.AllowSorting = false;
             this.dataGridScanList.Size = new System.Drawing.Size(234, 218);
             this.dataGridScanList.TabIndex = 1;
             this.dataGridScanList.TableStyles.Add(this.dataGridTableStyle1);

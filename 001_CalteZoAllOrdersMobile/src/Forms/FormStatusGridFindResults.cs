@@ -129,6 +129,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.dataGridResults.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridResults.Location = new System.Drawing.Point(0, 58);
             this.dataGridResults.Name = "dataGridResults";
+            this.dataGridResults.AllowSorting = false;
             this.dataGridResults.Size = new System.Drawing.Size(240, 204);
             this.dataGridResults.TabIndex = 3;
             // 
@@ -420,8 +421,9 @@ namespace CalteZo.AllOrdersMobile.Forms
                 return;
             }
 
-            // The row index is relative to the current page table, not the full result set.
-            if (dataGridResults.CurrentRowIndex < 0)
+            // The row index is relative to the current page table, not the full result set. An
+            // empty page may still report row 0, so the index must fall within the page's rows.
+            if (dataGridResults.CurrentRowIndex < 0 || dataGridResults.CurrentRowIndex >= (dataGridResults.DataSource as DataTable)?.Rows.Count)
             {
                 MessageBox.Show(Resources.FindResultsSelectItem);
                 comboBoxItemAction.Focus();
