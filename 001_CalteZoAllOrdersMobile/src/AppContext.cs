@@ -87,6 +87,9 @@ namespace CalteZo.AllOrdersMobile
             source.Filter = null;
             source.DataSource = data;
             source.DataMember = tableName;
+            // New data starts on its first row: the grid of an earlier order list stays bound
+            // and would move it to the row chosen there.
+            source.Position = 0;
         }
 
         private static void AddColumn(DataTable table, string columnName, string expression)

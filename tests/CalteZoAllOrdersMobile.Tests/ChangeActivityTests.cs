@@ -40,6 +40,26 @@ namespace CalteZoAllOrdersMobile.Tests
         }
 
         [Fact]
+        public void OrdersLoadedAfterAnotherActivityStartOnTheFirstOrder()
+        {
+            using (new MessageBoxAnswers())
+            using (FormMain form = Screen.Start(server.Url, "buttonReceive"))
+            {
+                Screen.Type(form, "textBoxOrder", "7001,7002");
+                Screen.Click(form, "buttonGo");
+                ((UserControlPOList)form.Controls[0]).dataGridPOList.CurrentRowIndex = 1;
+                Screen.Click(form, "buttonStopPicking");
+                Screen.Click(form, "buttonChangeActivity");
+                Screen.Click(form, "buttonShip");
+                Screen.Type(form, "textBoxOrder", "5001,5003");
+                Screen.Click(form, "buttonGo");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+                Screen.Click(form, "buttonStartPicking");
+                Assert.Equal("5001", form.Controls.Find("labelOrder", true)[0].Text);
+            }
+        }
+
+        [Fact]
         public void ChangeActivityAfterWorkResumedOfflineShowsTheLogin()
         {
             // A new start: nobody has logged in.
