@@ -10,7 +10,7 @@ trap 'kill $!' EXIT
 echo "Web service URL to enter at login: http://127.0.0.1:$port/AOWebServices.asmx (user demo, password demo123)"
 # Without a sound card the beeps go to the null device of stubs/alsa.
 [ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/alsa/asound.conf"
-# The device's font is looked up as Liberation Sans (stubs/fonts).
+# The device's fonts are looked up as Liberation Sans (stubs/fonts).
 export FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 cd 001_CalteZoAllOrdersMobile/bin/Debug/net48
 MONO_IOMAP=all mono CalteZoAllOrdersMobile.exe
