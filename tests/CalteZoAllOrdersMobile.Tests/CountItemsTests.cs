@@ -165,5 +165,36 @@ namespace CalteZoAllOrdersMobile.Tests
             AppContext.DSCounts.Clear();
             Assert.Equal("1:38", counted);
         }
+
+        [Fact]
+        public void AGS1ScanIsCountedInTheBinScannedBeforeIt()
+        {
+            DataSet count = OrderData.Count();
+            // Widget is counted in A-1 and in B-1; its GS1 code carries the UPC.
+            count.Tables["Table1"].Rows.Add(32, 10, 101, "", "WIDGET", "Widget", "B-1", 2m, DBNull.Value, "EA");
+            count.Tables["Table2"].Columns.Add("UPC");
+            count.Tables["Table2"].Rows[0]["UPC"] = "00012345678905";
+            count.Tables["Table3"].Rows.Add(101, "B-1");
+            AppContext.CurrentAction = CalteZo.AllOrdersMobile.Classes.Action.Count;
+            AppContext.DSCountInfo = count;
+            AppContext.Settings.ScanGS1 = true;
+            try
+            {
+                using (var answers = new MessageBoxAnswers())
+                using (FormCountItem form = new FormCountItem())
+                {
+                    form.Show();
+                    Type(form, "comboBoxBin", "B-1");
+                    Scan(form, "comboBoxItem", "(01)00012345678905(30)3");
+                    Assert.Empty(answers.Shown);
+                }
+                Assert.Equal("32:3", Counted());
+            }
+            finally
+            {
+                AppContext.Settings.ScanGS1 = false;
+                AppContext.DSCounts.Clear();
+            }
+        }
     }
 }

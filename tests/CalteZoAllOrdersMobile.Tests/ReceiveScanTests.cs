@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using CalteZo.AllOrdersMobile;
 using CalteZo.AllOrdersMobile.Classes;
+using CalteZo.AllOrdersMobile.Controls;
 using CalteZo.AllOrdersMobile.Forms;
 using Xunit;
 using AppContext = CalteZo.AllOrdersMobile.AppContext;
@@ -47,6 +48,31 @@ namespace CalteZoAllOrdersMobile.Tests
                 Assert.Equal(new[] { "Unable to receive more than ordered!", "The bin is not in the order's location!" }, answers.Shown);
             }
             AppContext.CompanyPreferences = new CompanyPreferenceContainer();
+        }
+
+        [Fact]
+        public void AnItemScannedOnItsReceivedLineGoesToTheLineStillOpen()
+        {
+            AppContext.CompanyPreferences = new CompanyPreferenceContainer();
+            AppContext.CurrentAction = Action.Receive;
+            AppContext.DSScanInfo = new DataSetScanInfo();
+            System.Data.DataSet orders = OrderData.PurchaseOrders();
+            // Order 5 has received all its widgets; order 6 still waits for 4.
+            orders.Tables["Table1"].Rows[0]["OpenQty"] = 0m;
+            AppContext.DSPurchaseOrderInfo = orders;
+
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (Form form = new Form())
+            {
+                UserControlScanItems screen = new UserControlScanItems();
+                form.Controls.Add(screen);
+                form.Show();
+                Assert.Equal("5", screen.Controls.Find("labelOrder", true)[0].Text);
+                Screen.Type(screen, "textBoxScanItem", "WIDGET");
+                Screen.Type(screen, "textBoxQuantity", "2");
+                Screen.Click(screen, "buttonScan");
+            }
+            Assert.Equal(6, AppContext.DSScanInfo.Scans.Rows[0]["OrderID"]);
         }
     }
 }

@@ -118,6 +118,9 @@ namespace CalteZo.AllOrdersMobile.Controls
             // Kept in a field so CloseDialogForms can close it while ShowDialog is blocking.
             formCountItem = new FormCountItem();
             formCountItem.ShowDialog();
+            // CloseDialogForms may have disposed it while it was shown.
+            if (formCountItem != null) formCountItem.Dispose();
+            formCountItem = null;
 
             Cursor.Current = Cursors.Default;
         }
@@ -128,6 +131,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 
             FormCountItemsList formCountItemsList = new FormCountItemsList();
             formCountItemsList.ShowDialog();
+            formCountItemsList.Dispose();
 
             Cursor.Current = Cursors.Default;
         }

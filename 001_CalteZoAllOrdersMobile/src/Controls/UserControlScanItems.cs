@@ -903,6 +903,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 		{
 			CalteZo.AllOrdersMobile.Forms.FormOrderedList form=new CalteZo.AllOrdersMobile.Forms.FormOrderedList();
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		// 2015-10-03 Sync PO with POLI
@@ -965,6 +966,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             int iItemId = int.Parse(drv["ItemID"].ToString());
             CalteZo.AllOrdersMobile.Forms.FormScanList form = new CalteZo.AllOrdersMobile.Forms.FormScanList(iItemId);
             form.ShowDialog();
+            form.Dispose();
             RefreshScreen(true);
         }
 
@@ -1087,7 +1089,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 			AppContext.BindingSourceOrderLineItems.MoveFirst(); 
 			for (int i=0;i<AppContext.BindingSourceOrderLineItems.Count;i++)
 			{ 
-				if(ItemID.Equals(((DataRowView) AppContext.BindingSourceOrderLineItems.Current)["ItemID"].ToString(),StringComparison.InvariantCultureIgnoreCase) && double.Parse(((DataRowView) AppContext.BindingSourceOrderLineItems.Current)["OpenQty"].ToString().Replace(".00000000", "")) == 0 )
+				if(ItemID.Equals(((DataRowView) AppContext.BindingSourceOrderLineItems.Current)["ItemID"].ToString(),StringComparison.InvariantCultureIgnoreCase) && double.Parse(((DataRowView) AppContext.BindingSourceOrderLineItems.Current)["OpenQty"].ToString().Replace(".00000000", "")) != 0 )
 				{ 
 					bMatched=true; 
 					break; 

@@ -531,6 +531,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 // matched as 'A''1'.
                 bs.Filter = string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", ItemId.ToString(), BinId.ToString(), textBoxLotSerial.Text.Replace("'", "''"));
                 drvCount = bs.Current as DataRowView;
+                bs.Dispose();
                 if (drvCount == null)
                 {
                     // While focus is still on an earlier field, no match is expected yet. Focus is
@@ -840,11 +841,12 @@ namespace CalteZo.AllOrdersMobile.Forms
                             textBoxLotSerial.Text = sLotScan;
                             textBoxNewQty.Text = dQScan.ToString();
                             int ItemID = AppContext.GetItemID(comboBoxItem.Text.Trim(), Classes.Action.Count);
+                            int BinID = AppContext.GetBinID(comboBoxBin.Text);
 
                             DataTable dtTest = AppContext.DSCountInfo.Tables["Table1"];
-                            // Confirms that the item and lot pair belongs to this count before
+                            // Confirms that the item and lot belong to this count in the bin before
                             // binding to it, so Save never runs against a missing row.
-                            if (dtTest.Select("ItemID=" + ItemID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'").Length <= 0)
+                            if (dtTest.Select("ItemID=" + ItemID.ToString() + " and BinID=" + BinID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'").Length <= 0)
                             {
                                 MessageBox.Show("Invalid item & lot/serial # for this count.");
                             }
@@ -852,8 +854,9 @@ namespace CalteZo.AllOrdersMobile.Forms
                             {
                                 BindingSource bs = new BindingSource();
                                 bs.DataSource = AppContext.DSCountInfo.Tables["Table1"];
-                                bs.Filter = "ItemID=" + ItemID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'";
+                                bs.Filter = "ItemID=" + ItemID.ToString() + " and BinID=" + BinID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'";
                                 drvCount = bs.Current as DataRowView;
+                                bs.Dispose();
 
                                 if (!Save())
                                 {
@@ -946,6 +949,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 }
 
                 bs.Filter = string.Empty;
+                bs.Dispose();
             }
         }
         private void Ctrl_KeyDown(object sender, KeyEventArgs e)

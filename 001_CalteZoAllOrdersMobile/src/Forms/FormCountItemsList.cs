@@ -126,6 +126,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 Cursor.Current = Cursors.WaitCursor;
                 FormCountItem frm = new FormCountItem(AppContext.BindingSourceCountItems.Current as DataRowView);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -253,6 +254,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             
             FormCountItem frm = new FormCountItem();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void pbX_Click(object sender, EventArgs e)

@@ -235,6 +235,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 // The editor gets the bound row itself, so its changes show in this grid.
                 FormEditScan form = new FormEditScan(this.bsScans.Current as DataRowView);
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 
