@@ -43,6 +43,7 @@ namespace ClassLibrary1
                 // The default value holds the executable path. If it is missing or not a string,
                 // nothing is installed and no warning is shown.
                 strCmd = key.GetValue(null) as string;
+                key.Close();
                 // This assumes targetdir ends with a path separator. The quotes keep a path with
                 // spaces as one argument.
                 string cabpath = "\"" + Context.Parameters["targetdir"] + "aom.inf\"";
@@ -62,6 +63,7 @@ namespace ClassLibrary1
                     p2.StartInfo.FileName = strCmd;
                     p2.StartInfo.Arguments = cabpath;
                     p2.Start();
+                    p2.Close();
                 }
             }
             else

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using CalteZo.AllOrdersMobile.Classes;
 using CalteZo.AllOrdersMobile.Database;
 using CalteZo.AllOrdersMobile.Model;
@@ -67,6 +69,24 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal(10m, Stock(FromBin));
             Assert.Equal(3m, Stock(ToBin));
             Assert.Null(Adjustments.Load(move.SequenceId));
+        }
+
+        [Fact]
+        public void APartOfAUnitMovesOnADeviceWithADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                SaveMove(2.5m);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(7.5m, Stock(FromBin));
+            Assert.Equal(5.5m, Stock(ToBin));
         }
     }
 }

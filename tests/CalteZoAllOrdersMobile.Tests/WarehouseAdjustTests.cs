@@ -105,5 +105,42 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal(string.Empty, submitted);
             Assert.Equal(before + 7, ServerStock("Widget Small"));
         }
+
+        [Fact]
+        public void AnAddGoesToTheBinOfThatNameInTheChosenLocation()
+        {
+            // Find at the Main Warehouse brought its A-01 to the device; the Store Front has one too.
+            WarehousingUtilities.SearchAndSynchronizeItems(SearchTypes.Bin, 1, "A-01", false, true);
+            Adjustments added = null;
+            using (new MessageBoxAnswers())
+            using (var steps = new ModalSteps())
+            using (var menu = new FormWarehousingMenu())
+            {
+                steps.On<FormWarehousingMenu>(f => Click(f, "button4"))
+                    .On<FormAdjust>(f =>
+                    {
+                        Get<UserControlLocation>(f, "userControlLocation").SetLocation(2);
+                        Click(f, "buttonNext");
+                        var scan = Get<UserControlScan>(f, "userControlScan");
+                        scan.ScanText = "A-01";
+                        Call(scan, "textBoxScan_KeyDown", scan, new KeyEventArgs(Keys.Enter));
+                        scan.ScanText = "Widget Small";
+                        scan.QtyText = "4";
+                        Click(scan, "buttonScan");
+                        Click(f, "buttonNext");
+                    })
+                    .On<FormPendingAdjustmentsList>(f =>
+                    {
+                        added = Assert.Single(Adjustments.GetAll());
+                        Click(f, "buttonWHSMenu");
+                    })
+                    .On<FormWarehousingMenu>(f => Click(f, "changeActivityButton"));
+                menu.ShowDialog();
+                steps.Verify();
+            }
+            SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
+
+            Assert.Equal(new object[] { 2, 8, "A-01" }, new object[] { added.LocIdFrom, added.FromBinId, added.FromBinName });
+        }
     }
 }

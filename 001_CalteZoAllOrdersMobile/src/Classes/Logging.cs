@@ -27,13 +27,14 @@ namespace CalteZo.AllOrdersMobile.Classes
             var exepath = Path.GetDirectoryName(
                 new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             // AppendText creates the file when it is missing and otherwise adds to its end.
-            StreamWriter sw = File.AppendText(
-                exepath + "\\Log.txt");
-            sw.Write(sbMsgs.ToString());
-            // Flush and Close happen before returning, so the entry is on disk when the method
-            // ends; a write failure throws to the caller and is not logged.
-            sw.Flush();
-            sw.Close();
+            using (StreamWriter sw = File.AppendText(
+                exepath + "\\Log.txt"))
+            {
+                sw.Write(sbMsgs.ToString());
+                // Flush and Close happen before returning, so the entry is on disk when the method
+                // ends; a write failure throws to the caller and is not logged.
+                sw.Flush();
+            }
         }
 
         /// <summary>
@@ -50,11 +51,12 @@ namespace CalteZo.AllOrdersMobile.Classes
             sbMsgs.Append("\n\r");
             var exepath = Path.GetDirectoryName(
                 new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
-            StreamWriter sw = File.AppendText(
-                exepath + "\\Log.txt");
-            sw.Write(sbMsgs.ToString());
-            sw.Flush();
-            sw.Close();
+            using (StreamWriter sw = File.AppendText(
+                exepath + "\\Log.txt"))
+            {
+                sw.Write(sbMsgs.ToString());
+                sw.Flush();
+            }
         }
     }
 }

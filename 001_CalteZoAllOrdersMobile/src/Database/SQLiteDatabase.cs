@@ -138,6 +138,7 @@ namespace CalteZo.AllOrdersMobile.Database
             {
                 SQLiteCommand cmnd = new SQLiteCommand(sqlQuery, DatabaseConnection);
                 object val = cmnd.ExecuteScalar();
+                cmnd.Dispose();
 
                 if (val != null)
                     return val.ToString();
@@ -162,7 +163,7 @@ namespace CalteZo.AllOrdersMobile.Database
 
             try
             {
-                ExecuteNonQuery(String.Format("update {0} set {1} where {2};", tableName, vals, where));
+                returnCode = ExecuteNonQuery(String.Format("update {0} set {1} where {2};", tableName, vals, where));
             }
             catch
             {
@@ -178,7 +179,7 @@ namespace CalteZo.AllOrdersMobile.Database
 
             try
             {
-                ExecuteNonQuery(String.Format("delete from {0} where {1};", tableName, where));
+                returnCode = ExecuteNonQuery(String.Format("delete from {0} where {1};", tableName, where));
             }
             catch (Exception ex) { Logging.LogException(ex); returnCode = false; }
 
@@ -202,7 +203,7 @@ namespace CalteZo.AllOrdersMobile.Database
 
             try
             {
-                ExecuteNonQuery(String.Format("insert into {0}({1}) values({2});", tableName, columns, values));
+                returnCode = ExecuteNonQuery(String.Format("insert into {0}({1}) values({2});", tableName, columns, values));
             }
 
             catch (Exception ex) { Logging.LogException(ex); returnCode = false; }
@@ -289,7 +290,7 @@ namespace CalteZo.AllOrdersMobile.Database
                     k = 1900;
                 }
 
-                returnValue = string.Concat("'", dt.Month, "/", dt.Day, "/", k, " ", new TimeSpan(dt.Hour, dt.Minute, dt.Second), ".", dt.Millisecond, "'");
+                returnValue = string.Concat("'", dt.Month, "/", dt.Day, "/", k, " ", new TimeSpan(dt.Hour, dt.Minute, dt.Second), ".", dt.Millisecond.ToString("000"), "'");
             }
 
             return returnValue;

@@ -125,25 +125,27 @@ namespace CalteZo.AllOrdersMobile.Model
                                         BinId,LocId,BinName,BinAvailable,BinActive 
                                         FROM tblBin" + strwhere;
              
-                SQLiteDataReader dr = SQLiteDatabase.ExecuteReader(commandText);
-                // A null reader or no rows gives an empty list, never null.
-                if (dr == null || !dr.HasRows)
-                    return resultBins;
-
-                while (dr.Read())
+                using (SQLiteDataReader dr = SQLiteDatabase.ExecuteReader(commandText))
                 {
+                    // A null reader or no rows gives an empty list, never null.
+                    if (dr == null || !dr.HasRows)
+                        return resultBins;
+
+                    while (dr.Read())
+                    {
                   
-                    // Flags are stored as integers. Only 1 reads as true, and any other value
-                    // reads as false.
-                    resultBins.Add(
-                        new Bin(
-                        dr.GetInt32(0),
-                        dr.GetInt32(1),
-                        dr.GetString(2),                      
-                        dr.GetInt32(3) == 1,
-                        dr.GetInt32(4) == 1
-                        )
-                      );
+                        // Flags are stored as integers. Only 1 reads as true, and any other value
+                        // reads as false.
+                        resultBins.Add(
+                            new Bin(
+                            dr.GetInt32(0),
+                            dr.GetInt32(1),
+                            dr.GetString(2),                      
+                            dr.GetInt32(3) == 1,
+                            dr.GetInt32(4) == 1
+                            )
+                          );
+                    }
                 }
             }
             catch (Exception ex)
@@ -224,7 +226,7 @@ namespace CalteZo.AllOrdersMobile.Model
         {
             List<Bin> bins = new List<Bin>();
             Bin resultBin = new Bin();
-            bins = Search(null, null, bin);
+            bins = Search(null, locationId, bin);
             if (bins.Count > 0)
             {
                 // When several bins share a name, the first row returned wins.
@@ -242,7 +244,7 @@ namespace CalteZo.AllOrdersMobile.Model
                 {
                     throw new Exception(ex.Message);
                 }
-                bins = Search(null, null, bin);
+                bins = Search(null, locationId, bin);
                 if (bins.Count > 0)
                 {
                     resultBin = bins[0];

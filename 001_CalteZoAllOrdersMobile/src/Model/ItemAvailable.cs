@@ -3,6 +3,7 @@ namespace CalteZo.AllOrdersMobile.Model
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Globalization;
     using System.Text;
     using Classes;
     using Database;
@@ -74,7 +75,7 @@ namespace CalteZo.AllOrdersMobile.Model
         {
             const string SQL = @"INSERT INTO tblItemAvailable (ItemId,BinId,LotSer,Qty) VALUES ({0},{1},{2},{3})";
 
-            var query = string.Format(SQL, ItemId, BinId, SQLiteDatabase.FixLotString(LotSer), Quantity.ToString());
+            var query = string.Format(SQL, ItemId, BinId, SQLiteDatabase.FixLotString(LotSer), Quantity.ToString(CultureInfo.InvariantCulture));
             var added = SQLiteDatabase.ExecuteNonQuery(query);
             if (added == false)
             {
@@ -91,7 +92,7 @@ namespace CalteZo.AllOrdersMobile.Model
             const string SQL =
                 @"UPDATE tblItemAvailable SET  Qty = {0} WHERE ItemId = {1} AND BinId = {2} AND LotSer = {3}";
 
-            var query = string.Format(SQL, Quantity.ToString(), ItemId, BinId, SQLiteDatabase.FixLotString(LotSer));
+            var query = string.Format(SQL, Quantity.ToString(CultureInfo.InvariantCulture), ItemId, BinId, SQLiteDatabase.FixLotString(LotSer));
             return SQLiteDatabase.ExecuteNonQuery(query);
         }
 
@@ -143,20 +144,22 @@ namespace CalteZo.AllOrdersMobile.Model
                 const string SQL = @"SELECT ItemId, BinId, LotSer, Qty FROM tblItemAvailable";
                 var query = SQL + where;
 
-                var sqLiteDataReader = SQLiteDatabase.ExecuteReader(query);
-                if (sqLiteDataReader == null || !sqLiteDataReader.HasRows)
+                using (var sqLiteDataReader = SQLiteDatabase.ExecuteReader(query))
                 {
-                    return returnValue;
-                }
+                    if (sqLiteDataReader == null || !sqLiteDataReader.HasRows)
+                    {
+                        return returnValue;
+                    }
 
-                while (sqLiteDataReader.Read())
-                {
-                    returnValue.Add(new ItemAvailable(
-                                        sqLiteDataReader.GetInt32(0),
-                                        sqLiteDataReader.GetInt32(1),
-                                        sqLiteDataReader.GetString(2),
-                                        sqLiteDataReader.GetDecimal(3)
-                                        ));
+                    while (sqLiteDataReader.Read())
+                    {
+                        returnValue.Add(new ItemAvailable(
+                                            sqLiteDataReader.GetInt32(0),
+                                            sqLiteDataReader.GetInt32(1),
+                                            sqLiteDataReader.GetString(2),
+                                            sqLiteDataReader.GetDecimal(3)
+                                            ));
+                    }
                 }
             }
             catch (Exception ex)

@@ -93,16 +93,18 @@ namespace CalteZo.AllOrdersMobile.Model
                     filter = string.Format(" WHERE LocLocation = {0}", SQLiteDatabase.FixString(locName));
 
                 string sqlCommand = "SELECT LocId, LocLocation,IsAvailable,HasBins,LastUpdated, DefaultBinName FROM tblLocation" + filter;
-                SQLiteDataReader readerLoc = SQLiteDatabase.ExecuteReader(sqlCommand);
-                // A null reader or no rows yields an empty list, never null.
-                if (readerLoc == null || !readerLoc.HasRows)
-                    return list;
-                while (readerLoc.Read())
+                using (SQLiteDataReader readerLoc = SQLiteDatabase.ExecuteReader(sqlCommand))
                 {
-                    // Column 5 is passed before column 4 to fit the constructor order. The bool
-                    // columns are read as integers, and only 1 counts as true.
-                    list.Add(new Location(readerLoc.GetInt32(0), readerLoc.GetString(1), (readerLoc.GetInt32(2) == 1)
-                        , (readerLoc.GetInt32(3) == 1), readerLoc.GetString(5), readerLoc.GetInt32(4)));
+                    // A null reader or no rows yields an empty list, never null.
+                    if (readerLoc == null || !readerLoc.HasRows)
+                        return list;
+                    while (readerLoc.Read())
+                    {
+                        // Column 5 is passed before column 4 to fit the constructor order. The bool
+                        // columns are read as integers, and only 1 counts as true.
+                        list.Add(new Location(readerLoc.GetInt32(0), readerLoc.GetString(1), (readerLoc.GetInt32(2) == 1)
+                            , (readerLoc.GetInt32(3) == 1), readerLoc.GetString(5), readerLoc.GetInt32(4)));
+                    }
                 }
             }
             catch (Exception ex)

@@ -61,17 +61,19 @@ namespace CalteZo.AllOrdersMobile.Model
                 // A null uomId leaves out the WHERE clause, so every row is read.
                 var specParam = uomId.HasValue ? string.Format(" WHERE UOMID = {0}", uomId.Value) : string.Empty;
                 var sqlUOM = "SELECT UOMID, UOMShort, LastUpdated FROM tblUnitOfMeasure" + specParam;
-                var oUomReader = SQLiteDatabase.ExecuteReader(sqlUOM);
-                // A null reader or an empty table gives an empty list, never null.
-                if (oUomReader == null || !oUomReader.HasRows) return uomList;
-                while (oUomReader.Read())
+                using (var oUomReader = SQLiteDatabase.ExecuteReader(sqlUOM))
                 {
-                    // The column indexes follow the order of the SELECT list. Reorder them
-                    // together.
-                    uomList.Add(new UnitOfMeasure(
-                        oUomReader.GetInt32(0),
-                        oUomReader.GetString(1),
-                        oUomReader.GetInt32(2)));
+                    // A null reader or an empty table gives an empty list, never null.
+                    if (oUomReader == null || !oUomReader.HasRows) return uomList;
+                    while (oUomReader.Read())
+                    {
+                        // The column indexes follow the order of the SELECT list. Reorder them
+                        // together.
+                        uomList.Add(new UnitOfMeasure(
+                            oUomReader.GetInt32(0),
+                            oUomReader.GetString(1),
+                            oUomReader.GetInt32(2)));
+                    }
                 }
             }
             catch (Exception ex)
