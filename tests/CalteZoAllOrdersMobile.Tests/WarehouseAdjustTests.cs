@@ -105,5 +105,42 @@ namespace CalteZoAllOrdersMobile.Tests
             Assert.Equal(string.Empty, submitted);
             Assert.Equal(before + 7, ServerStock("Widget Small"));
         }
+
+        [Fact]
+        public void AnItemScannedInTwoBinsIsAdjustedInEach()
+        {
+            string saved = null;
+            using (var steps = new ModalSteps())
+            using (var menu = new FormWarehousingMenu())
+            {
+                steps.On<FormWarehousingMenu>(f => Click(f, "button4"))
+                    .On<FormAdjust>(f =>
+                    {
+                        Get<UserControlLocation>(f, "userControlLocation").SetLocation(1);
+                        Click(f, "buttonNext");
+                        var scan = Get<UserControlScan>(f, "userControlScan");
+                        foreach (string bin in new[] { "A-01", "A-02" })
+                        {
+                            Get<RadioButton>(scan, "radioButtonBin").Checked = true;
+                            scan.ScanText = bin;
+                            Call(scan, "textBoxScan_KeyDown", scan, new KeyEventArgs(Keys.Enter));
+                            scan.ScanText = "Widget Small";
+                            scan.QtyText = bin == "A-01" ? "5" : "3";
+                            Click(scan, "buttonScan");
+                        }
+                        Click(f, "buttonNext");
+                    })
+                    .On<FormPendingAdjustmentsList>(f =>
+                    {
+                        saved = Lines();
+                        Click(f, "buttonWHSMenu");
+                    })
+                    .On<FormWarehousingMenu>(f => Click(f, "changeActivityButton"));
+                menu.ShowDialog();
+                steps.Verify();
+            }
+
+            Assert.Equal("ADD:Widget Small:A-01:5 ADD:Widget Small:A-02:3", saved);
+        }
     }
 }

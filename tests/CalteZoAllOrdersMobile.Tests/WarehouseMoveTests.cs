@@ -40,6 +40,14 @@ namespace CalteZoAllOrdersMobile.Tests
             Click(move, "buttonNext");
         }
 
+        private static void Scan(FormMove move, string qty)
+        {
+            var scan = Get<UserControlScan>(move, "_userControlItemScan");
+            scan.ScanText = "Widget Small";
+            scan.QtyText = qty;
+            Click(scan, "buttonScan");
+        }
+
         [Fact]
         public void MoveAnItemAndAWholeBinThenFindAndSubmit()
         {
@@ -53,11 +61,12 @@ namespace CalteZoAllOrdersMobile.Tests
                 steps.On<FormWarehousingMenu>(f => Click(f, "moveBinButton"))
                     .On<FormMove>(f =>
                     {
+                        // What was scanned before Prev and another source bin is dropped.
+                        MoveFrom(f, "A-02", false);
+                        Scan(f, "4");
+                        Click(f, "buttonPrevious");
                         MoveFrom(f, "A-01", false);
-                        var scan = Get<UserControlScan>(f, "_userControlItemScan");
-                        scan.ScanText = "Widget Small";
-                        scan.QtyText = "15";
-                        Click(scan, "buttonScan");
+                        Scan(f, "15");
                         Click(f, "buttonNext");
                         Get<UserControlMoveTo>(f, "_userControlMoveTo").ToBinText = "B-01";
                         Click(f, "buttonNext");

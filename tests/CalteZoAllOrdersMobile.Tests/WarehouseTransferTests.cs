@@ -32,7 +32,7 @@ namespace CalteZoAllOrdersMobile.Tests
         [Fact]
         public void TransferAnItemAndAWholeBinToOtherLocationsThenSubmit()
         {
-            string shown = null, saved = null;
+            string shown = null, edited = null, saved = null;
             using (var answers = new MessageBoxAnswers())
             using (var steps = new ModalSteps())
             using (var menu = new FormWarehousingMenu())
@@ -57,7 +57,15 @@ namespace CalteZoAllOrdersMobile.Tests
                     {
                         shown = string.Join(" ", Get<ListView>(f, "listViewPendingAdjustments").Items.Cast<ListViewItem>()
                             .Select(i => i.SubItems[2].Text + ">" + i.SubItems[3].Text + ":" + i.SubItems[9].Text));
+                        // Edit from the pair's first line shows the stored quantity.
+                        Get<ListView>(f, "listViewPendingAdjustments").Items[0].Checked = true;
+                        Click(f, "pictureBoxEdit");
                         Click(f, "buttonContinueScanning");
+                    })
+                    .On<FormEditLine>(f =>
+                    {
+                        edited = Get<Label>(f, "labelCurrentQty").Text;
+                        Click(f, "buttonCancel");
                     })
                     .On<FormMove>(f =>
                     {
@@ -66,6 +74,8 @@ namespace CalteZoAllOrdersMobile.Tests
                         from.SetLocation(3);
                         from.MoveEntireBinState = true;
                         Click(f, "buttonNext");
+                        // Refused first: the source location again.
+                        MoveTo(f, 3, "OVERFLOW");
                         MoveTo(f, 1, "B-01");
                     })
                     .On<FormPendingAdjustmentsList>(f =>
@@ -81,10 +91,12 @@ namespace CalteZoAllOrdersMobile.Tests
                     });
                 menu.ShowDialog();
                 steps.Verify();
-                Assert.Equal(new[] { "The destination location must differ from the source location.", "Adjustments submitted." }, answers.Shown);
+                Assert.Equal(new[] { "The destination location must differ from the source location.",
+                    "The destination location must differ from the source location.", "Adjustments submitted." }, answers.Shown);
             }
 
             Assert.Equal("Main Warehouse>Store Front:-5 Main Warehouse>Store Front:5", shown);
+            Assert.Equal("5", edited);
             Assert.Equal("LOCATION_MOVE:Widget Small:Main Warehouse/A-01>Store Front/FLOOR:5 "
                 + "MOVE_LOC_BIN_ALL::Overflow/OVERFLOW>Main Warehouse/B-01:0", saved);
             Assert.Empty(Adjustments.GetAll());

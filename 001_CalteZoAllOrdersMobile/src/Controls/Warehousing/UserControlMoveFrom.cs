@@ -159,9 +159,8 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             Location loc = this.userControlLocation1.SelectedLocation;
 
             // A location without bins gets its default bin name in the box. A location with bins
-            // leaves the previous text, which can belong to another location.
-            if (!loc.HasBins)
-                this.textBoxFromBin.Text = loc.DefaultBinName;
+            // starts with an empty box, since the previous text belongs to another location.
+            this.textBoxFromBin.Text = loc.HasBins ? string.Empty : loc.DefaultBinName;
         }
     }
 }

@@ -374,7 +374,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             // moves to quantity, and nothing happens at all when quantity scanning is off.
             if (CurrentScanMode == ScanMode.Normal && CanScanQty)
             {
-                ChooseActionOnScan(checkBoxAutoScan.Checked);
+                ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
             }
             else if (CurrentScanMode == ScanMode.Continuous)
             {

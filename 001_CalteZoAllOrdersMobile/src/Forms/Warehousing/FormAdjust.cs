@@ -280,10 +280,11 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
 		private void HandleItemScaned()
 		{
             var currentAdjustmentType = radioButtonAdd.Checked ? AdjustmentType.ADD : AdjustmentType.DEDUCT;
-            // Scans are merged by item name, ignoring case, and by type, so the same item added
-            // and deducted stays as two entries.
+            // Scans are merged by item name, ignoring case, by bin and by type, so the same item
+            // added and deducted, or scanned in another bin, stays as two entries.
             Adjustments existingAdjustment = this._currentAdjustments.Find(p => 
                 string.Equals(p.ItemName, userControlScan.ScanText, StringComparison.InvariantCultureIgnoreCase) &&
+                p.FromBinName == userControlScan.BinValue.BinName &&
                 p.Type == currentAdjustmentType);
 
 			if (existingAdjustment != null)

@@ -233,6 +233,8 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                     if (!ValidLocation(_adjustmentsList[_adjustmentsList.Count - 1].LocFrom))
                         return;
                 }
+                else if (_userControlMoveFrom != null && !ValidLocation(_userControlMoveFrom.SelectedLocation.LocLocation))
+                    return;
             }
             else
             {
@@ -272,13 +274,15 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                     adjustmentToAdd.LocFrom = _userControlMoveFrom.SelectedLocation.LocLocation;
                     adjustmentToAdd.LocIdFrom = _userControlMoveFrom.SelectedLocation.LocId;
                     // A whole-bin move is saved as a single adjustment with no item or quantity,
-                    // using the *_ALL adjustment type. A failure is logged and the flow continues
-                    // to the pending list.
+                    // using the *_ALL adjustment type. A failure is shown and the user stays on
+                    // this screen.
                     adjustmentToAdd.Save(toBin,toBinId,toLoc, toLocId, saveType);
                 }
                 catch (Exception exc)
                 {
                     Logging.LogException(exc);
+                    MessageBox.Show(exc.Message);
+                    return;
                 }
             }
             else
@@ -579,7 +583,8 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             // this button should only be visible on the ScanItemScan screen
             _currentMoveScreen = MoveScreen.From;
             // The current screen is removed before the From screen is rebuilt, so the user returns
-            // to source selection.
+            // to source selection and starts the move again with nothing scanned.
+            _adjustmentsList.Clear();
             Controls.RemoveAt(Controls.Count - 1);
             LoadControlMoveFrom();
 

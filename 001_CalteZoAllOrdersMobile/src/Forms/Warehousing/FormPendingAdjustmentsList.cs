@@ -502,7 +502,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                     pendingAdjustments.Add(adjustment);
                 }
             }
-            using (var editForm = new FormEditLine(pendingAdjustments[0]))
+            using (var editForm = new FormEditLine(pendingAdjustments[pendingAdjustments.Count - 1]))
             {
                 var dialogResult = editForm.ShowDialog();
                 if (dialogResult != System.Windows.Forms.DialogResult.Yes)
