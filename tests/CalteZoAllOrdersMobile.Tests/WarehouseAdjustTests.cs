@@ -107,11 +107,11 @@ namespace CalteZoAllOrdersMobile.Tests
         }
 
         [Fact]
-        public void AnAddGoesToTheBinOfThatNameInTheChosenLocation()
+        public void AnItemScannedInTwoBinsIsAdjustedInEachBinOfTheChosenLocation()
         {
             // Find at the Main Warehouse brought its A-01 to the device; the Store Front has one too.
             WarehousingUtilities.SearchAndSynchronizeItems(SearchTypes.Bin, 1, "A-01", false, true);
-            Adjustments added = null;
+            string saved = null;
             using (new MessageBoxAnswers())
             using (var steps = new ModalSteps())
             using (var menu = new FormWarehousingMenu())
@@ -122,16 +122,20 @@ namespace CalteZoAllOrdersMobile.Tests
                         Get<UserControlLocation>(f, "userControlLocation").SetLocation(2);
                         Click(f, "buttonNext");
                         var scan = Get<UserControlScan>(f, "userControlScan");
-                        scan.ScanText = "A-01";
-                        Call(scan, "textBoxScan_KeyDown", scan, new KeyEventArgs(Keys.Enter));
-                        scan.ScanText = "Widget Small";
-                        scan.QtyText = "4";
-                        Click(scan, "buttonScan");
+                        foreach (string bin in new[] { "A-01", "FLOOR" })
+                        {
+                            Get<RadioButton>(scan, "radioButtonBin").Checked = true;
+                            scan.ScanText = bin;
+                            Call(scan, "textBoxScan_KeyDown", scan, new KeyEventArgs(Keys.Enter));
+                            scan.ScanText = "Widget Small";
+                            scan.QtyText = bin == "A-01" ? "5" : "3";
+                            Click(scan, "buttonScan");
+                        }
                         Click(f, "buttonNext");
                     })
                     .On<FormPendingAdjustmentsList>(f =>
                     {
-                        added = Assert.Single(Adjustments.GetAll());
+                        saved = string.Join(" ", Adjustments.GetAll().Select(a => a.LocIdFrom + "/" + a.FromBinId + "/" + a.FromBinName + ":" + a.Qty.ToString("0")));
                         Click(f, "buttonWHSMenu");
                     })
                     .On<FormWarehousingMenu>(f => Click(f, "changeActivityButton"));
@@ -140,7 +144,7 @@ namespace CalteZoAllOrdersMobile.Tests
             }
             SQLiteDatabase.ExecuteNonQuery("DELETE FROM tblAdjustments");
 
-            Assert.Equal(new object[] { 2, 8, "A-01" }, new object[] { added.LocIdFrom, added.FromBinId, added.FromBinName });
+            Assert.Equal("2/8/A-01:5 2/5/FLOOR:3", saved);
         }
     }
 }

@@ -154,9 +154,8 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
         {
             Location toLocation = userControlLocation1.SelectedLocation;
             // For a location without bins, this overwrites whatever bin was typed; otherwise the
-            // text is left alone.
-            if (!toLocation.HasBins)
-                textBoxToBin.Text = toLocation.DefaultBinName;
+            // box is emptied, since the previous text belongs to another location.
+            textBoxToBin.Text = toLocation.HasBins ? string.Empty : toLocation.DefaultBinName;
         }
 
         #endregion

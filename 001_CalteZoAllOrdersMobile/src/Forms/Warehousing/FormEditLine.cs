@@ -42,8 +42,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             if (!string.IsNullOrEmpty(adjustment.ToBinName) && adjustment.ToBinName != adjustment.FromBinName)
                 labelBin.Text += " > " + adjustment.ToBinName;
             labelCurrentQty.Text = adjustment.Qty.ToString();
-            // The pending list passes the negated display copy of a move, so the sign is dropped.
-            textBoxQty.Text = Math.Abs(adjustment.Qty).ToString();
+            textBoxQty.Text = adjustment.Qty.ToString();
         }
 
         /// <summary>
