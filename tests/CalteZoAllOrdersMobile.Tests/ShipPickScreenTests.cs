@@ -61,13 +61,15 @@ namespace CalteZoAllOrdersMobile.Tests
                 Screen.Type(pickItems, "textBoxLotSer", "LOT-X");
                 Screen.Type(pickItems, "textBoxQuantity", "2");
                 Screen.Click(pickItems, "buttonPick");
+                // The refused lot is to be scanned again.
+                Assert.True(Get<TextBox>(pickItems, "textBoxLotSer").Focused);
                 Screen.Type(pickItems, "textBoxScanItem", "Paint Can");
                 Screen.Type(pickItems, "textBoxLotSer", "LOT-B");
                 Screen.Type(pickItems, "textBoxQuantity", "2");
                 Screen.Click(pickItems, "buttonPick");
                 Assert.Equal(new[] { "2 A-02 LOT-B 1", "2 A-02 LOT-B 2" }, Picks());
 
-                // The first pick becomes 3, the second is deleted.
+                // The first pick becomes 3 after a refused -2, the second is deleted.
                 steps.On<FormPickList>(f =>
                 {
                     DataGrid picks = Get<DataGrid>(f, "dataGridPickList");
@@ -78,6 +80,8 @@ namespace CalteZoAllOrdersMobile.Tests
                     Click(f, "btnCancel");
                 }).On<FormEditPick>(f =>
                 {
+                    Get<TextBox>(f, "textBoxPickQty").Text = "-2";
+                    Click(f, "buttonOK");
                     Get<TextBox>(f, "textBoxPickQty").Text = "3";
                     Click(f, "buttonOK");
                 }).On<FormRequiredList>(f =>
@@ -89,7 +93,7 @@ namespace CalteZoAllOrdersMobile.Tests
                 Screen.Click(pickItems, "buttonRequiredList");
                 steps.Verify();
 
-                Assert.Equal(new[] { "Pick made!", "Invalid Lot / Serial #!", "Are you sure you want to delete this pick?" }, answers.Shown);
+                Assert.Equal(new[] { "Pick made!", "Invalid Lot / Serial #!", "Pick Qty. is invalid!", "Are you sure you want to delete this pick?" }, answers.Shown);
                 Assert.Equal("10", form.Controls.Find("labelAvailable", true)[0].Text);
                 Screen.Click(form, "buttonOrderList");
                 ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
@@ -121,13 +125,17 @@ namespace CalteZoAllOrdersMobile.Tests
                 Screen.Click(pickItems, "buttonPick");
                 Assert.Equal(new[] { "5003", "Widget Small" }, new[] { Get<Label>(pickItems, "labelOrder").Text, ((DataRowView)AppContext.BindingSourceOrderLineItems.Current)["ItemName"].ToString() });
 
-                // Gadget Pro's serial is picked on its line of 5001, then picked again from the
-                // available list.
+                // Gadget Pro's serial is picked on its line of 5001: the item is done, and the
+                // screen goes on to the next line of another item. Back on that line, the serial
+                // is picked again from the available list.
                 Screen.Type(pickItems, "textBoxScanItem", "Gadget Pro");
                 Screen.Type(pickItems, "textBoxLotSer", "SN-1001");
                 Screen.Type(pickItems, "textBoxQuantity", "1");
                 Screen.Click(pickItems, "buttonPick");
-                Assert.Equal("5001", Get<Label>(pickItems, "labelOrder").Text);
+                Assert.Equal(new[] { "5003", "Widget Small" }, new[] { "labelOrder", "labelItem" }.Select(name => Get<Label>(pickItems, name).Text));
+                Click(pickItems, "pictureBoxPrevOrder");
+                Click(pickItems, "pictureBoxNextSOL");
+                Assert.Equal(new[] { "5001", "Gadget Pro" }, new[] { "labelOrder", "labelItem" }.Select(name => Get<Label>(pickItems, name).Text));
                 steps.On<FormAvailableList>(f =>
                 {
                     Click(f, "buttonPerformPick");
@@ -140,6 +148,93 @@ namespace CalteZoAllOrdersMobile.Tests
                 ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
             }
             Assert.Equal(new[] { "1 A-01  5", "2 A-01 SN-1001 1" }, Picks());
+        }
+
+        [Fact]
+        public void AScannedItemGoesToItsLowestLineAndAPickedLineOfDecimalQuantityGoesOnToTheNextItem()
+        {
+            string leftToPick = null;
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (ModalSteps steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                // Order 5005, open "1.00000000" and so on: Widget Large on line 1, Widget Small on
+                // lines 2 and 3.
+                Screen.Type(form, "textBoxOrder", "5005");
+                Screen.Click(form, "buttonGo");
+                Screen.Click(form, "buttonStartPicking");
+                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
+                Screen.Type(pickItems, "textBoxQuantity", "1");
+                Screen.Click(pickItems, "buttonPick");
+                steps.On<FormAvailableList>(f =>
+                {
+                    leftToPick = Get<Label>(f, "labelLeftToPick").Text;
+                    f.Close();
+                });
+                Screen.Click(pickItems, "buttonAvailableList");
+                steps.Verify();
+
+                // Line 1 picked in full: the screen goes on to Widget Small's line 2.
+                Screen.Type(pickItems, "textBoxScanItem", "Widget Large");
+                Screen.Type(pickItems, "textBoxQuantity", "1");
+                Screen.Click(pickItems, "buttonPick");
+                Assert.Equal(new[] { "Widget Small", "1" }, new[] { "labelItem", "labelPicked" }.Select(name => Get<Label>(pickItems, name).Text));
+                Assert.Empty(answers.Shown);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal("1", leftToPick);
+            Assert.Equal(new[] { "2 A-01  1", "1 A-02  1" }, Picks());
+        }
+
+        [Fact]
+        public void APickedLineGoesOnToTheNextLineOfItsOwnItemAfterALineOfAnotherItem()
+        {
+            using (new MessageBoxAnswers())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                Screen.Type(form, "textBoxOrder", "5001,5002,5005");
+                Screen.Click(form, "buttonGo");
+                Screen.Click(form, "buttonStartPicking");
+                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                // Widget Small's line of 5001, then Widget Large's of 5002: each goes on to the
+                // item's line of 5005.
+                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
+                Screen.Type(pickItems, "textBoxQuantity", "5");
+                Screen.Click(pickItems, "buttonPick");
+                Screen.Type(pickItems, "textBoxScanItem", "Widget Large");
+                Screen.Type(pickItems, "textBoxQuantity", "4");
+                Screen.Click(pickItems, "buttonPick");
+                Assert.Equal(new[] { "5005", "Widget Large" }, new[] { "labelOrder", "labelItem" }.Select(name => Get<Label>(pickItems, name).Text));
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal(new[] { "1 A-01  5", "1 A-02  4" }, Picks());
+        }
+
+        [Fact]
+        public void WithAutoScanALotEnteredBeforeItsItemIsPickedWhenTheItemScanEnds()
+        {
+            using (new MessageBoxAnswers())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                Screen.Type(form, "textBoxOrder", "5002");
+                Screen.Click(form, "buttonGo");
+                Screen.Click(form, "buttonStartPicking");
+                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                Click(pickItems, "pictureBoxNextSOL");
+                // Auto Scan: the lot is entered first, then the item, and focus leaves the item.
+                Click(pickItems, "checkBoxAutoScan");
+                Screen.Type(pickItems, "textBoxLotSer", "LOT-A");
+                Get<TextBox>(pickItems, "textBoxScanItem").Focus();
+                Screen.Type(pickItems, "textBoxScanItem", "Paint Can");
+                Get<TextBox>(pickItems, "textBoxLotSer").Focus();
+                Click(pickItems, "checkBoxAutoScan");
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal(new[] { "2 A-02 LOT-A 1" }, Picks());
         }
     }
 }

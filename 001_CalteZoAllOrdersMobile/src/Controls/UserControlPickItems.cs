@@ -482,8 +482,10 @@ namespace CalteZo.AllOrdersMobile.Controls
 
         private void buttonGetAvailable_Click(object sender, System.EventArgs e)
         {
-            FormAvailableList objForm = new FormAvailableList(int.Parse(buttonAvailableList.Tag.ToString()));
-            objForm.ShowDialog();
+            using (FormAvailableList objForm = new FormAvailableList(int.Parse(buttonAvailableList.Tag.ToString())))
+            {
+                objForm.ShowDialog();
+            }
 			RefreshScreen();
         }
 
@@ -496,16 +498,20 @@ namespace CalteZo.AllOrdersMobile.Controls
             DataRowView rowSOLine = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
             int iItemID = int.Parse(rowSOLine["ItemID"].ToString());
 
-            FormPickList objForm = new FormPickList(iBinID, iItemID);
-            objForm.ShowDialog();
+            using (FormPickList objForm = new FormPickList(iBinID, iItemID))
+            {
+                objForm.ShowDialog();
+            }
             RefreshScreen();
 
         }
 
 		private void buttonRequiredList_Click(object sender, System.EventArgs e)
 		{
-			FormRequiredList objForm = new FormRequiredList();
-			objForm.ShowDialog();
+			using (FormRequiredList objForm = new FormRequiredList())
+			{
+				objForm.ShowDialog();
+			}
 			
 		}
 
@@ -581,11 +587,10 @@ namespace CalteZo.AllOrdersMobile.Controls
                         {
                             // The flag is held while the message box is up, because the dialog
                             // takes focus. The LostFocus handlers then return early instead of
-                            // picking again.
+                            // picking again. PickItem clears it once focus is back in the lot field.
                             bInLostLotFocus = true;
                             MessageBox.Show("Invalid Lot / Serial #!");
                             textBoxLotSer.Text = string.Empty;
-                            bInLostLotFocus = false;
                             return false;
                         }
                     }
@@ -628,7 +633,8 @@ namespace CalteZo.AllOrdersMobile.Controls
 
         /// <summary>
         /// Resolves the scanned text to an item, moves the screen to a line of that item, and
-        /// prefers a line that still has open quantity. It returns false only for an unknown item.
+        /// prefers a line that still has open quantity. It returns false for an unknown item, or
+        /// when resolving or switching fails.
         /// </summary>
         public bool SwitchToItem()
         {
@@ -646,13 +652,14 @@ namespace CalteZo.AllOrdersMobile.Controls
                         DataSet tablelineitems = (DataSet)AppContext.BindingSourceOrderLineItems.DataSource;
                         DataTable dtLineItems = tableOrders.Tables[AppContext.DSSOInfo_LinesTable];
                         // Narrows the lines to the scanned item and selects its lowest-numbered
-                        // line. The position is taken from the row found by Select, sorted by
-                        // LineNo.
+                        // line: the position in the narrowed list of the LineNo that Select finds
+                        // first, sorted by LineNo.
                         AppContext.BindingSourceOrderLineItems.Filter = string.Format("ItemID = {0}", iItemArea);
-                        AppContext.BindingSourceOrderLineItems.Position = dtLineItems.Rows.IndexOf(dtLineItems.Select(string.Format("ItemID = {0}", iItemArea), "LineNo")[0]);
+                        AppContext.BindingSourceOrderLineItems.Position = AppContext.BindingSourceOrderLineItems.Find("LineNo", dtLineItems.Select(string.Format("ItemID = {0}", iItemArea), "LineNo")[0]["LineNo"]);
                         SyncSalesOrderWithSOLI();
                         SyncPickPathBinWithSOLineItem();
                         RefreshScreen();
+                        SOILine = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
                     }
 
                     //Checking if Item Available is already filled
@@ -693,6 +700,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
             finally
             {
@@ -781,11 +789,12 @@ namespace CalteZo.AllOrdersMobile.Controls
 			else
 			{
 				// The flag is only true here while a lot error is being handled, so focus returns
-				// to the lot field to rescan.
+				// to the lot field to rescan, and then the flag is cleared.
 				if (bInLostLotFocus)
 				{
 					textBoxLotSer.Text = string.Empty;
 					textBoxLotSer.Focus();
+					bInLostLotFocus = false;
 				}
 			}
         }
@@ -935,7 +944,9 @@ namespace CalteZo.AllOrdersMobile.Controls
                         }
 
                         // Called directly so a lot number already in the box picks now, without
-                        // waiting for focus to leave that field.
+                        // waiting for focus to leave that field. The flag is cleared first, or the
+                        // handler would return at once.
+                        bInLostLotFocus = false;
                         textBoxLotSer_LostFocus(this, System.EventArgs.Empty);
                     }
                 }
@@ -971,9 +982,9 @@ namespace CalteZo.AllOrdersMobile.Controls
             int iRowPos = 0, iItemID, iOrderID;
             short iLineNo;
             bool bisDone = false;
-            // Compares the label texts as strings, e.g. "5" with "5". The check only holds when
-            // both quantities format the same way.
-            bool isEqRFoundVar = labelRequired.Text.Equals(labelPicked.Text);
+            // The line's quantities are compared as numbers, since the open quantity may read
+            // "5.00000000" where the picked one reads "5". The totals are both formatted sums.
+            bool isEqRFoundVar = Convert.ToDouble(labelRequired.Text) == Convert.ToDouble(labelPicked.Text);
             bool isEqRTFoundVar = labelTotalRequired.Text.Equals(labelTotalPicked.Text);
             if (isEqRFoundVar)
             {
@@ -986,13 +997,13 @@ namespace CalteZo.AllOrdersMobile.Controls
                     // Positions below refer to the unfiltered line list, so any filter is cleared
                     // first.
                     AppContext.BindingSourceOrderLineItems.Filter = string.Empty;
-                    if (alItemPos.Count == 0)
+                    if (alItemPos.Count == 0 || (int)alItemPos[0] != iItemID)
                     {
                         // alItemPos layout: [0] ItemID, [1] OrderID, [2] LineNo of the line where
                         // this item started, then from [3] the unfiltered positions of every line
-                        // with that ItemID. It is built only while empty and kept until the item's
-                        // total is complete.
-                        alItemPos.Add(iItemID); alItemPos.Add(iOrderID); alItemPos.Add(iLineNo);
+                        // with that ItemID. It is built while empty or holding another item, and
+                        // kept until the item's total is complete.
+                        alItemPos.Clear(); alItemPos.Add(iItemID); alItemPos.Add(iOrderID); alItemPos.Add(iLineNo);
                         AppContext.BindingSourceOrderLineItems.MoveFirst();
                         for (int i = 0; i < AppContext.BindingSourceOrderLineItems.Count; i++)
                         {
@@ -1055,9 +1066,9 @@ namespace CalteZo.AllOrdersMobile.Controls
                 else
                 {
                     iRowPos = 0; iOrderID = 0; iLineNo = 0;
-                    // The cached positions are used and then discarded, so the next item builds a
-                    // fresh list.
-                    if (alItemPos.Count >= 4)
+                    // The cached positions of this item are used and then discarded, so the next
+                    // item builds a fresh list.
+                    if (alItemPos.Count >= 4 && (int)alItemPos[0] == (int)((DataRowView)AppContext.BindingSourceOrderLineItems.Current)["ItemID"])
                     {
                         iRowPos = (int)alItemPos[3]; iLineNo = (short)alItemPos[2]; iItemID = (int)alItemPos[0];
                         alItemPos = new ArrayList();

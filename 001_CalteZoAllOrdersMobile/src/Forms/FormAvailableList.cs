@@ -95,7 +95,10 @@ namespace CalteZo.AllOrdersMobile.Forms
                         resultsTable.Rows.Add(new object[] { 
                             drv["LotSer"].ToString(), 
                             currentAvail,
-                            AppContext.GetPickedQuantity(string.Format("LotSer = '{0}'", drv["LotSer"].ToString().Replace("'", "''")))
+                            AppContext.GetPickedQuantity(string.Format("LotSer = '{0}' and ItemID = {1} and BinID = {2}",
+                                drv["LotSer"].ToString().Replace("'", "''"),
+                                dr["ItemID"].ToString(),
+                                this.BinID.ToString()))
                              });
                     }
                 }
@@ -117,9 +120,9 @@ namespace CalteZo.AllOrdersMobile.Forms
 
             this.labelPicked.Text = currentPicked.ToString();
             DataRowView drOrder = AppContext.BindingSourceOrderLineItems.Current as DataRowView;
-            // OpenQty must parse as a whole number; a decimal value throws here. With 10 open and
-            // 3 picked, Left To Pick shows 7.
-            double opQty = int.Parse(drOrder["OpenQty"].ToString());
+            // OpenQty may carry decimals, such as "10.00000000". With 10 open and 3 picked, Left To
+            // Pick shows 7.
+            double opQty = double.Parse(drOrder["OpenQty"].ToString());
             this.labelLeftToPick.Text = (opQty - currentPicked).ToString();
         }
 

@@ -69,10 +69,13 @@ namespace CalteZo.AllOrdersMobile.Forms {
             } else {
                 double pickedQty;
                 try {
-                    // Locale-dependent parse; negative entries pass here and reach the stock check
-                    // unchanged.
+                    // Locale-dependent parse; a negative entry is refused as invalid below.
                     pickedQty = Double.Parse(this.textBoxPickQty.Text);
                 } catch {
+                    MessageBox.Show("Pick Qty. is invalid!");
+                    return;
+                }
+                if (pickedQty < 0) {
                     MessageBox.Show("Pick Qty. is invalid!");
                     return;
                 }

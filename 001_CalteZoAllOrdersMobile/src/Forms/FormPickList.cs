@@ -101,8 +101,10 @@ namespace CalteZo.AllOrdersMobile.Forms
             if (this.bsPicks.Current != null)
             {
                 // The editor gets the live row view, so its edits land in the shared pick table.
-                FormEditPick newPickForm = new FormEditPick(this.bsPicks.Current as DataRowView);
-                newPickForm.ShowDialog();
+                using (FormEditPick newPickForm = new FormEditPick(this.bsPicks.Current as DataRowView))
+                {
+                    newPickForm.ShowDialog();
+                }
             }
         }
 
