@@ -700,14 +700,13 @@ namespace CalteZo.AllOrdersMobile.Controls
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                return false;
             }
             finally
             {
                 tableOrders.Dispose();
             }
 
-            return true;
+            return false;
         }
         #endregion
 
