@@ -30,6 +30,22 @@ namespace CalteZoAllOrdersMobile.Tests
             return AppContext.DSPickInfo.Picks.Select().Select(pick => pick["LineNo"] + " " + pick["BinName"] + " " + pick["LotSer"] + " " + pick["QtyPicked"]).ToArray();
         }
 
+        /// <summary>Loads the orders on the order scan and opens the pick screen on them.</summary>
+        private static UserControlPickItems StartPicking(FormMain form, string orders)
+        {
+            Screen.Type(form, "textBoxOrder", orders);
+            Screen.Click(form, "buttonGo");
+            Screen.Click(form, "buttonStartPicking");
+            return (UserControlPickItems)form.Controls[0];
+        }
+
+        private static void Pick(UserControlPickItems pickItems, string item, string qty)
+        {
+            Screen.Type(pickItems, "textBoxScanItem", item);
+            Screen.Type(pickItems, "textBoxQuantity", qty);
+            Screen.Click(pickItems, "buttonPick");
+        }
+
         [Fact]
         public void ALotIsPickedFromTheAvailableListAndByScanThenEditedAndDeletedInThePickList()
         {
@@ -39,10 +55,7 @@ namespace CalteZoAllOrdersMobile.Tests
             using (ModalSteps steps = new ModalSteps())
             using (FormMain form = Screen.Start(server.Url, "buttonShip"))
             {
-                Screen.Type(form, "textBoxOrder", "5002");
-                Screen.Click(form, "buttonGo");
-                Screen.Click(form, "buttonStartPicking");
-                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                UserControlPickItems pickItems = StartPicking(form, "5002");
                 // Line 2 of order 5002: 3 Paint Can, whose lots LOT-A (8) and LOT-B (5) lie in bin A-02.
                 Click(pickItems, "pictureBoxNextSOL");
                 steps.On<FormAvailableList>(f =>
@@ -115,14 +128,9 @@ namespace CalteZoAllOrdersMobile.Tests
             using (ModalSteps steps = new ModalSteps())
             using (FormMain form = Screen.Start(server.Url, "buttonShip"))
             {
-                Screen.Type(form, "textBoxOrder", "5001,5003");
-                Screen.Click(form, "buttonGo");
-                Screen.Click(form, "buttonStartPicking");
-                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                UserControlPickItems pickItems = StartPicking(form, "5001,5003");
                 // Widget Small's line of 5001 is picked: the screen goes on to its line of 5003.
-                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
-                Screen.Type(pickItems, "textBoxQuantity", "5");
-                Screen.Click(pickItems, "buttonPick");
+                Pick(pickItems, "Widget Small", "5");
                 Assert.Equal(new[] { "5003", "Widget Small" }, new[] { Get<Label>(pickItems, "labelOrder").Text, ((DataRowView)AppContext.BindingSourceOrderLineItems.Current)["ItemName"].ToString() });
 
                 // Gadget Pro's serial is picked on its line of 5001: the item is done, and the
@@ -160,13 +168,8 @@ namespace CalteZoAllOrdersMobile.Tests
             {
                 // Order 5005, open "1.00000000" and so on: Widget Large on line 1, Widget Small on
                 // lines 2 and 3.
-                Screen.Type(form, "textBoxOrder", "5005");
-                Screen.Click(form, "buttonGo");
-                Screen.Click(form, "buttonStartPicking");
-                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
-                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
-                Screen.Type(pickItems, "textBoxQuantity", "1");
-                Screen.Click(pickItems, "buttonPick");
+                UserControlPickItems pickItems = StartPicking(form, "5005");
+                Pick(pickItems, "Widget Small", "1");
                 steps.On<FormAvailableList>(f =>
                 {
                     leftToPick = Get<Label>(f, "labelLeftToPick").Text;
@@ -176,9 +179,7 @@ namespace CalteZoAllOrdersMobile.Tests
                 steps.Verify();
 
                 // Line 1 picked in full: the screen goes on to Widget Small's line 2.
-                Screen.Type(pickItems, "textBoxScanItem", "Widget Large");
-                Screen.Type(pickItems, "textBoxQuantity", "1");
-                Screen.Click(pickItems, "buttonPick");
+                Pick(pickItems, "Widget Large", "1");
                 Assert.Equal(new[] { "Widget Small", "1" }, new[] { "labelItem", "labelPicked" }.Select(name => Get<Label>(pickItems, name).Text));
                 Assert.Empty(answers.Shown);
                 Screen.Click(form, "buttonOrderList");
@@ -194,18 +195,11 @@ namespace CalteZoAllOrdersMobile.Tests
             using (new MessageBoxAnswers())
             using (FormMain form = Screen.Start(server.Url, "buttonShip"))
             {
-                Screen.Type(form, "textBoxOrder", "5001,5002,5005");
-                Screen.Click(form, "buttonGo");
-                Screen.Click(form, "buttonStartPicking");
-                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                UserControlPickItems pickItems = StartPicking(form, "5001,5002,5005");
                 // Widget Small's line of 5001, then Widget Large's of 5002: each goes on to the
                 // item's line of 5005.
-                Screen.Type(pickItems, "textBoxScanItem", "Widget Small");
-                Screen.Type(pickItems, "textBoxQuantity", "5");
-                Screen.Click(pickItems, "buttonPick");
-                Screen.Type(pickItems, "textBoxScanItem", "Widget Large");
-                Screen.Type(pickItems, "textBoxQuantity", "4");
-                Screen.Click(pickItems, "buttonPick");
+                Pick(pickItems, "Widget Small", "5");
+                Pick(pickItems, "Widget Large", "4");
                 Assert.Equal(new[] { "5005", "Widget Large" }, new[] { "labelOrder", "labelItem" }.Select(name => Get<Label>(pickItems, name).Text));
                 Screen.Click(form, "buttonOrderList");
                 ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
@@ -219,10 +213,7 @@ namespace CalteZoAllOrdersMobile.Tests
             using (new MessageBoxAnswers())
             using (FormMain form = Screen.Start(server.Url, "buttonShip"))
             {
-                Screen.Type(form, "textBoxOrder", "5002");
-                Screen.Click(form, "buttonGo");
-                Screen.Click(form, "buttonStartPicking");
-                UserControlPickItems pickItems = (UserControlPickItems)form.Controls[0];
+                UserControlPickItems pickItems = StartPicking(form, "5002");
                 Click(pickItems, "pictureBoxNextSOL");
                 // Auto Scan: the lot is entered first, then the item, and focus leaves the item.
                 Click(pickItems, "checkBoxAutoScan");
