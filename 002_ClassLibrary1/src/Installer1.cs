@@ -35,14 +35,12 @@ namespace ClassLibrary1
         public override void Commit(IDictionary savedState)
         {
             base.Commit(savedState);
-            RegistryKey key = null;
-            key = Registry.LocalMachine.OpenSubKey("Software\\microsoft\\windows\\currentversion\\app paths\\ceappmgr.exe");
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\microsoft\\windows\\currentversion\\app paths\\ceappmgr.exe");
             if (key != null)
             {
-                string strCmd = null;
                 // The default value holds the executable path. If it is missing or not a string,
                 // nothing is installed and no warning is shown.
-                strCmd = key.GetValue(null) as string;
+                string strCmd = key.GetValue(null) as string;
                 key.Close();
                 // This assumes targetdir ends with a path separator. The quotes keep a path with
                 // spaces as one argument.
