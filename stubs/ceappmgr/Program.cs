@@ -1,5 +1,5 @@
 // Stand-in for ceappmgr.exe, the desktop sync manager that the setup custom action
-// (002_ClassLibrary1/src/Installer1.cs) starts to hand a file to the device. There is no device
+// (ClassLibrary1/src/Installer1.cs) starts to hand a file to the device. There is no device
 // here: it installs nothing and only records the file it was asked to install, one line a start,
 // at the end of ceappmgr.log in its own folder.
 using System;
