@@ -12,5 +12,5 @@ echo "Web service URL to enter at login: http://127.0.0.1:$port/AOWebServices.as
 [ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/alsa/asound.conf"
 # The device's fonts are looked up as Liberation Sans (stubs/fonts).
 export FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
-cd 001_CalteZoAllOrdersMobile/bin/Debug/net48
+cd CalteZoAllOrdersMobile/bin/Debug/net48
 MONO_IOMAP=all mono CalteZoAllOrdersMobile.exe

@@ -1,5 +1,5 @@
 /* Stand-in for coredll.dll, the Windows CE OS library, with the two calls of
-   001_CalteZoAllOrdersMobile/src/Zalbefen/SingleInstanceApplication.cs. A named mutex is a lock
+   CalteZoAllOrdersMobile/src/Zalbefen/SingleInstanceApplication.cs. A named mutex is a lock
    file, <name>.mutex in $XDG_RUNTIME_DIR (or /tmp), held with flock by the process that owns it;
    the lock goes with the process. The error code is left in errno, which Mono reads back for
    Marshal.GetLastWin32Error: 183 (ERROR_ALREADY_EXISTS) when another process holds the mutex. */
