@@ -983,11 +983,11 @@ namespace CalteZo.AllOrdersMobile.Controls
             bool bisDone = false;
             // The line's quantities are compared as numbers, since the open quantity may read
             // "5.00000000" where the picked one reads "5". The totals are both formatted sums.
-            bool isEqRFoundVar = Convert.ToDouble(labelRequired.Text) == Convert.ToDouble(labelPicked.Text);
-            bool isEqRTFoundVar = labelTotalRequired.Text.Equals(labelTotalPicked.Text);
-            if (isEqRFoundVar)
+            bool isLinePicked = Convert.ToDouble(labelRequired.Text) == Convert.ToDouble(labelPicked.Text);
+            bool isItemPicked = labelTotalRequired.Text.Equals(labelTotalPicked.Text);
+            if (isLinePicked)
             {
-                if (!isEqRTFoundVar)
+                if (!isItemPicked)
                 {
                     // The casts need ItemID and OrderID stored as int and LineNo as short in the
                     // line table.
@@ -1124,7 +1124,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             }
             // Only when the line and the item are both done does it check the grand totals. An
             // empty filter sums every line, and the message appears once all orders are picked.
-            if (isEqRFoundVar && isEqRTFoundVar)
+            if (isLinePicked && isItemPicked)
             {
                 if (AppContext.GetPickedQuantity(string.Empty) == AppContext.GetRequiredQuantity(string.Empty))
                 {
