@@ -643,19 +643,18 @@ namespace CalteZo.AllOrdersMobile.Controls
             try
             {
                 // GetItemID returns 0 when the scan matches no item.
-                int iItemArea = AppContext.GetItemID(textBoxScanItem.Text, Classes.Action.Ship);
-                if (iItemArea != 0)
+                int iItemID = AppContext.GetItemID(textBoxScanItem.Text, Classes.Action.Ship);
+                if (iItemID != 0)
                 {
                     //Switch if item different
-                    if (int.Parse(SOILine["ItemID"].ToString()) != iItemArea)
+                    if (int.Parse(SOILine["ItemID"].ToString()) != iItemID)
                     {
-                        DataSet tablelineitems = (DataSet)AppContext.BindingSourceOrderLineItems.DataSource;
                         DataTable dtLineItems = tableOrders.Tables[AppContext.DSSOInfo_LinesTable];
                         // Narrows the lines to the scanned item and selects its lowest-numbered
                         // line: the position in the narrowed list of the LineNo that Select finds
                         // first, sorted by LineNo.
-                        AppContext.BindingSourceOrderLineItems.Filter = string.Format("ItemID = {0}", iItemArea);
-                        AppContext.BindingSourceOrderLineItems.Position = AppContext.BindingSourceOrderLineItems.Find("LineNo", dtLineItems.Select(string.Format("ItemID = {0}", iItemArea), "LineNo")[0]["LineNo"]);
+                        AppContext.BindingSourceOrderLineItems.Filter = string.Format("ItemID = {0}", iItemID);
+                        AppContext.BindingSourceOrderLineItems.Position = AppContext.BindingSourceOrderLineItems.Find("LineNo", dtLineItems.Select(string.Format("ItemID = {0}", iItemID), "LineNo")[0]["LineNo"]);
                         SyncSalesOrderWithSOLI();
                         SyncPickPathBinWithSOLineItem();
                         RefreshScreen();
@@ -663,27 +662,26 @@ namespace CalteZo.AllOrdersMobile.Controls
                     }
 
                     //Checking if Item Available is already filled
-                    double iReqQty = AppContext.GetRequiredQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine["OrderID"].ToString(), iItemArea.ToString(),SOILine["LineNo"].ToString())  );
-                    double iPickQty = AppContext.GetPickedQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine["OrderID"].ToString(), iItemArea.ToString(),SOILine["LineNo"].ToString()));
+                    double iReqQty = AppContext.GetRequiredQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine["OrderID"].ToString(), iItemID.ToString(),SOILine["LineNo"].ToString())  );
+                    double iPickQty = AppContext.GetPickedQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine["OrderID"].ToString(), iItemID.ToString(),SOILine["LineNo"].ToString()));
                     // This line is already filled. The first other line with the same item and
                     // open quantity becomes current, searched in any order.
                     if (iPickQty >= iReqQty)
                     {
                         DataView SOILinesWithItem = AppContext.DSSalesOrderInfo.Tables["Table1"].DefaultView;
-                        SOILinesWithItem.RowFilter = String.Format("ItemID = {0} and (LineNo <> {1} or OrderID <> {2})", iItemArea.ToString(), SOILine["LineNo"].ToString(), SOILine["OrderID"].ToString());
+                        SOILinesWithItem.RowFilter = String.Format("ItemID = {0} and (LineNo <> {1} or OrderID <> {2})", iItemID.ToString(), SOILine["LineNo"].ToString(), SOILine["OrderID"].ToString());
                         foreach (DataRowView SOILine1 in SOILinesWithItem)
                         {
                             // Strips a fixed eight-decimal suffix before parsing, e.g.
                             // "5.00000000" becomes "5". Other decimal forms are parsed as they
                             // are.
                             iReqQty = double.Parse(SOILine1["OpenQty"].ToString().Replace(".00000000", ""));
-                            iPickQty = AppContext.GetPickedQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine1["OrderID"].ToString(), iItemArea.ToString(), SOILine1["LineNo"].ToString()));
+                            iPickQty = AppContext.GetPickedQuantity(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine1["OrderID"].ToString(), iItemID.ToString(), SOILine1["LineNo"].ToString()));
                             if (iPickQty < iReqQty)
                             {
-                                DataSet tablelineitems = (DataSet)AppContext.BindingSourceOrderLineItems.DataSource;
                                 DataTable dtLineItems = tableOrders.Tables[AppContext.DSSOInfo_LinesTable];
-                                AppContext.BindingSourceOrderLineItems.Filter = String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}",SOILine1["OrderID"].ToString(), iItemArea.ToString(), SOILine1["LineNo"].ToString());
-                                AppContext.BindingSourceOrderLineItems.Position = dtLineItems.Rows.IndexOf(dtLineItems.Select(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine1["OrderID"].ToString(), iItemArea.ToString(), SOILine1["LineNo"].ToString()))[0]);
+                                AppContext.BindingSourceOrderLineItems.Filter = String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}",SOILine1["OrderID"].ToString(), iItemID.ToString(), SOILine1["LineNo"].ToString());
+                                AppContext.BindingSourceOrderLineItems.Position = dtLineItems.Rows.IndexOf(dtLineItems.Select(String.Format("OrderID = {0} and LineNo = {2} and ItemID = {1}", SOILine1["OrderID"].ToString(), iItemID.ToString(), SOILine1["LineNo"].ToString()))[0]);
                                 SyncSalesOrderWithSOLI();
                                 SyncPickPathBinWithSOLineItem();
                                 RefreshScreen();
