@@ -75,7 +75,7 @@ namespace CalteZo.AllOrdersMobile.Controls
         /// Reset to zero by RefreshScreen and after an item-only pick. It is set to VALID_ITEM when
         /// a lot-tracked item scan is accepted.
         /// </summary>
-        private int iScanTrack = 0;
+        private int iScanTrack = DO_NOTHING;
         /// <summary>
         /// Re-entrancy flag shared by both LostFocus handlers and the lot-validation message. It is
         /// also read by PickItem to return focus to the lot field.
@@ -280,18 +280,18 @@ namespace CalteZo.AllOrdersMobile.Controls
                 labelPicked.Text = AppContext.GetPickedQuantity( string.Format("OrderID = {0} and LineNo = {1}", currentSOLine["OrderID"].ToString(),currentSOLine["LineNo"].ToString() )).ToString();
                 AppContext.BindingSourceItems.Filter = string.Format("NCItemInventoryID = {0}", currentSOLine["ItemID"]);
                 DataRowView itemRow = (DataRowView)AppContext.BindingSourceItems.Current;
-                if ((AppContext.Settings.PickAutoFill) && (AppContext.Settings.AutoFill != 0))
+                if ((AppContext.Settings.PickAutoFill) && (AppContext.Settings.AutoFill != (int)AutoFill.Off))
                 {
                     // AutoFill chooses which item field fills the scan box: 1 UPC, 2
                     // MftgPartNumber, 3 FullName, 4 Name. Other non-zero values leave the box as
                     // it was but still fill the quantity.
-                    if ((AppContext.Settings.AutoFill == 3))
+                    if ((AppContext.Settings.AutoFill == (int)AutoFill.FullName))
                         textBoxScanItem.Text = itemRow["FullName"].ToString();
-                    else if ((AppContext.Settings.AutoFill == 2))
+                    else if ((AppContext.Settings.AutoFill == (int)AutoFill.MfgPartNo))
                         textBoxScanItem.Text = itemRow["MftgPartNumber"].ToString();
-                    else if ((AppContext.Settings.AutoFill == 1))
+                    else if ((AppContext.Settings.AutoFill == (int)AutoFill.UPC))
                         textBoxScanItem.Text = itemRow["UPC"].ToString();
-					else if (AppContext.Settings.AutoFill == 4)
+					else if (AppContext.Settings.AutoFill == (int)AutoFill.Name)
 						textBoxScanItem.Text = itemRow["Name"].ToString();
                     // Prefills the remaining open quantity. For example, required 10 with 4 picked
                     // gives 6.
@@ -526,7 +526,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             // Auto Fill is offered only when an AutoFill field is configured. With AutoFill 0 the
             // stored PickAutoFill setting is forced off.
             checkBoxAutoScan.Checked = AppContext.Settings.PickAutoScan;
-            checkBoxAutoFill.Visible = (AppContext.Settings.AutoFill > 0);
+            checkBoxAutoFill.Visible = (AppContext.Settings.AutoFill > (int)AutoFill.Off);
             if (!checkBoxAutoFill.Visible)
                 AppContext.Settings.PickAutoFill = false;
             checkBoxAutoFill.Checked = AppContext.Settings.PickAutoFill;
@@ -539,7 +539,7 @@ namespace CalteZo.AllOrdersMobile.Controls
             ToggleManualPicking();
             // Any refresh resets scan tracking. A lot scan in auto-scan mode then only picks after
             // a new valid item scan.
-            iScanTrack = 0;
+            iScanTrack = DO_NOTHING;
         }
         #endregion
 
@@ -895,7 +895,7 @@ namespace CalteZo.AllOrdersMobile.Controls
                 {
                     if (AppContext.Settings.PickAutoScan)
                     {                      
-                        if (AppContext.Settings.AutoFill == 0)
+                        if (AppContext.Settings.AutoFill == (int)AutoFill.Off)
                         {
                             // Without an AutoFill field, the scan must equal the item name shown
                             // (ignoring case and surrounding spaces). Otherwise it is ignored
@@ -921,7 +921,7 @@ namespace CalteZo.AllOrdersMobile.Controls
                             {
                                 buttonPick_Click(this, System.EventArgs.Empty);
                                 textBoxScanItem.Focus();
-                                iScanTrack = 0;
+                                iScanTrack = DO_NOTHING;
                             }
                         }
                         else
