@@ -106,8 +106,6 @@ namespace CalteZo.AllOrdersMobile.Controls
             {
                 panelPickPathBinCarousel.Visible = true;
                 DataRowView binPickRow = (DataRowView)AppContext.BindingSourcePickPathBins.Current;
-                double qtyAvail = 0;
-                double qtyPicked = 0;
                 int binID = 0;
                 string sFilter = string.Empty;
                 // An empty BinID on the pick-path row means no bin was planned. The bin falls back
@@ -146,8 +144,8 @@ namespace CalteZo.AllOrdersMobile.Controls
                 DataRowView binRow = (DataRowView)AppContext.BindingSourceBins.Current;
                 labelBin.Text = binRow["BinName"].ToString();
                 labelLocation.Text = binRow["LocLocation"].ToString();
-                qtyAvail = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1}", binPickRow["ItemID"].ToString(), binID));
-                qtyPicked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1}", binPickRow["ItemID"].ToString(), binID));
+                double qtyAvail = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1}", binPickRow["ItemID"].ToString(), binID));
+                double qtyPicked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1}", binPickRow["ItemID"].ToString(), binID));
                 // Shows stock still free in this bin. For example, 10 on hand with 3 already
                 // picked shows 7.
                 labelAvailable.Text = (qtyAvail - qtyPicked).ToString();
@@ -328,14 +326,14 @@ namespace CalteZo.AllOrdersMobile.Controls
         /// </summary>
         private void LoadSOData()
         {
-            DataRowView customerRow = (DataRowView)AppContext.BindingSourceOrders.Current;
+            DataRowView orderRow = (DataRowView)AppContext.BindingSourceOrders.Current;
             DataRowView SOLineRow = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
 
             // Totals are summed per ItemID over every order and line, not just the current order.
             labelTotalPicked.Text = AppContext.GetPickedQuantity(string.Format("ItemID = {0}",(SOLineRow["ItemID"]).ToString())).ToString();
             labelTotalRequired.Text = AppContext.GetRequiredQuantity(string.Format("ItemID = {0}",(SOLineRow["ItemID"]).ToString())).ToString();   
 
-            labelOrder.Text = customerRow["OrderID"].ToString();
+            labelOrder.Text = orderRow["OrderID"].ToString();
             // Blue means everything required is picked, red means nothing is, orange means partly.
             // When picked exceeds required none of these match and the colour stays as before.
             if (Convert.ToDouble(labelTotalRequired.Text) == Convert.ToDouble(labelTotalPicked.Text) )
@@ -562,13 +560,12 @@ namespace CalteZo.AllOrdersMobile.Controls
                 if (!SwitchToItem())
                     return false;
 
-                DataRow row = null;
                 DataRowView SOILine = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
                 DataSet ds = (DataSet)AppContext.BindingSourceItems.DataSource;
                 DataTable dt = ds.Tables[AppContext.DSSOInfo_ItemsTable];
                 // Takes the first item row for this line's ItemID, so the item must exist in the
                 // items table.
-                row = dt.Select("NCItemInventoryID=" + SOILine["ItemID"])[0];
+                DataRow row = dt.Select("NCItemInventoryID=" + SOILine["ItemID"])[0];
 
                 if (row["HasLotSer"].ToString() == "1")
                 {
@@ -727,8 +724,6 @@ namespace CalteZo.AllOrdersMobile.Controls
 
 				DataRowView rowSOLine = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
 				AppContext.BindingSourceItems.Filter = string.Format("NCItemInventoryID = {0}", rowSOLine["ItemID"]);
-				DataRowView RowItem = (DataRowView)AppContext.BindingSourceItems.Current;
-				rowSOLine = (DataRowView)AppContext.BindingSourceOrderLineItems.Current;
 				DataRowView rowSelectedBin = (DataRowView)AppContext.BindingSourcePickPathBins.Current;
 
                 double Qty = double.Parse(textBoxQuantity.Text);
