@@ -627,8 +627,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 			}
 
 			// 2015-07-09 If there are no bins entered
-			bool flag = comboBoxBins.SelectedIndex == -1;
-			if (flag)
+			if (comboBoxBins.SelectedIndex == -1)
 			{
 				if (comboBoxBins.Text != string.Empty)
 				{
@@ -833,8 +832,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 			// 2015-07-09 Only set bins if blind scan is not on
 			if (!AppContext.Settings.ScanScanBin)
 			{
-                string binFilter = string.Format("LocID = {0}", drvRowPO["LocationID"].ToString());
-                AppContext.BindingSourceBins.Filter = binFilter;
+                AppContext.BindingSourceBins.Filter = string.Format("LocID = {0}", drvRowPO["LocationID"].ToString());
 				// The combo's values are the bins' int ids, and Mono selects only an equal value.
 				if (userBinId == null || userBinId == string.Empty || userBinId == strBin)
 				{

@@ -245,8 +245,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             if (this.comboBoxItems.SelectedValue != null)
             {
                 // For a selected value of 42 this gives the filter "ItemID =42".
-                string strFilter = string.Format("ItemID ={0}", this.comboBoxItems.SelectedValue);
-                this.bsScans.Filter = strFilter;
+                this.bsScans.Filter = string.Format("ItemID ={0}", this.comboBoxItems.SelectedValue);
             }
         }
 
