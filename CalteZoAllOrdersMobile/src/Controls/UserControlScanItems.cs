@@ -1149,7 +1149,7 @@ namespace CalteZo.AllOrdersMobile.Controls
 			int itr=0;
 
 			// Test for the first condition: efficiency for scanning an item is on
-			bool bCondition = labelOrdered.Text.Equals(labelScanned.Text);
+			bool bLineScanned = labelOrdered.Text.Equals(labelScanned.Text);
 			
 			// Test for the second condition: item are traversed in the order that the vendor desires to receive them
 			// *** or ***
@@ -1158,11 +1158,11 @@ namespace CalteZo.AllOrdersMobile.Controls
 			// Nothing required is designed to traverse by the item rows first and then the order rows... in the event
 			// of more than one item row with more than one purchase order. So if vendor requires it you'd end up
 			// with scanning A, B, and C in that order instead of A, A, A, B, B, B, C, C, C perhaps.
-			bool bCondition1 = labelTotalOrdered.Text.Equals(labelTotalScanned.Text);
+			bool bItemScanned = labelTotalOrdered.Text.Equals(labelTotalScanned.Text);
 
-			if (bCondition) 
+			if (bLineScanned) 
 			{
-				if (!bCondition1) // Efficiency started: fulfill all items in this purchase order first
+				if (!bItemScanned) // Efficiency started: fulfill all items in this purchase order first
 				{
 					iMatchedIndex=0;
 					iTempItemId=(int) ((DataRowView) AppContext.BindingSourceOrderLineItems.Current)["ItemID"];
