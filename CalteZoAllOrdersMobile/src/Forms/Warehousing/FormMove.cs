@@ -134,8 +134,8 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 MessageBox.Show(Resources.LocationNotSelected);
                 return;
             }
-            string getNewBin = _userControlMoveFrom.FromBinText;
-            if (string.IsNullOrEmpty(getNewBin))
+            string fromBinName = _userControlMoveFrom.FromBinText;
+            if (string.IsNullOrEmpty(fromBinName))
             {
                 if (_typeOfTransfer == TypeOfTransfer.Bin)
                 {
@@ -144,11 +144,11 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 }
                 // For a location transfer with no bin entered, the location's default bin is used
                 // as the source bin.
-                getNewBin = _userControlMoveFrom.SelectedLocation.DefaultBinName;
-                _currentFromBin.BinName = getNewBin;
+                fromBinName = _userControlMoveFrom.SelectedLocation.DefaultBinName;
+                _currentFromBin.BinName = fromBinName;
             }
 
-            if (!string.IsNullOrEmpty(getNewBin))
+            if (!string.IsNullOrEmpty(fromBinName))
             {
                 // search bin to see if we have it
                 Cursor.Current = Cursors.WaitCursor;
@@ -157,7 +157,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 {
                     // SearchAndSyncBin is used so a bin created elsewhere can be synced before the
                     // move. On failure the user stays on this screen with focus on the bin field.
-                    _currentFromBin = Bin.SearchAndSyncBin(_userControlMoveFrom.SelectedLocation.LocId, getNewBin);
+                    _currentFromBin = Bin.SearchAndSyncBin(_userControlMoveFrom.SelectedLocation.LocId, fromBinName);
                 }
                 catch (Exception exc)
                 {
@@ -173,7 +173,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 {
                     // When no bin is found, a new Bin object with id 0 is created locally from the
                     // entered name.
-                    _currentFromBin = new Bin(0, _userControlMoveFrom.SelectedLocation.LocId, getNewBin, true, true);
+                    _currentFromBin = new Bin(0, _userControlMoveFrom.SelectedLocation.LocId, fromBinName, true, true);
                 }
             }
             //need to remove the current main control before we add a new one
@@ -213,7 +213,6 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
         {
             if(!ValidInputOnSave())
                 return;
-            var adjustmentToAdd = new Adjustments();
             string toBin = _userControlMoveTo.ToBinText;
             string toLoc;
             int toLocId;
@@ -268,7 +267,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             {
                 try
                 {
-                    adjustmentToAdd = new Adjustments();
+                    var adjustmentToAdd = new Adjustments();
                     adjustmentToAdd.FromBinName = _currentFromBin.BinName;
                     adjustmentToAdd.FromBinId = _currentFromBin.BinId;
                     adjustmentToAdd.LocFrom = _userControlMoveFrom.SelectedLocation.LocLocation;
@@ -302,8 +301,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             var adjustmentListForm = new FormPendingAdjustmentsList(_adjustmentsList);
             try
             {
-                DialogResult lastSaveDisplayDialogResult = adjustmentListForm.ShowDialog();
-                PeformActionOnDialogResult(lastSaveDisplayDialogResult);
+                PeformActionOnDialogResult(adjustmentListForm.ShowDialog());
             }
             finally
             {
