@@ -180,10 +180,8 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             {
                 // A failed save does not stop the loop; the row is marked ERROR and the rest are
                 // still saved.
-                bool result = newAdjust.Save(newAdjust.FromBinName, newAdjust.FromBinId, newAdjust.LocFrom, 
-					newAdjust.LocIdFrom, newAdjust.Type);
-
-				if (!result)
+                if (!newAdjust.Save(newAdjust.FromBinName, newAdjust.FromBinId, newAdjust.LocFrom, 
+					newAdjust.LocIdFrom, newAdjust.Type))
 					newAdjust.Status = AdjustmentStatus.ERROR;
             }
 
@@ -313,8 +311,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
 				else
 					newAdjustment.ItemId = 0;
 
-				SearchTypes searchType = this.userControlScan.GetScanType();
-				if (searchType == SearchTypes.Item)
+				if (this.userControlScan.GetScanType() == SearchTypes.Item)
 				{
 					newAdjustment.ItemName = this.userControlScan.ScanText;
 				}
