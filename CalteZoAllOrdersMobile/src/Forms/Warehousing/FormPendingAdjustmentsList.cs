@@ -494,37 +494,36 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                 return;
             }
 
-            var pendingAdjustments = new List<Adjustments>();
+            var selectedLines = new List<Adjustments>();
             foreach (var adjustment in _pendingAdjustments)
             {
                 if (checkedItems.Contains(adjustment.SequenceId))
                 {
-                    pendingAdjustments.Add(adjustment);
+                    selectedLines.Add(adjustment);
                 }
             }
-            using (var editForm = new FormEditLine(pendingAdjustments[pendingAdjustments.Count - 1]))
+            using (var editForm = new FormEditLine(selectedLines[selectedLines.Count - 1]))
             {
-                var dialogResult = editForm.ShowDialog();
-                if (dialogResult != System.Windows.Forms.DialogResult.Yes)
+                if (editForm.ShowDialog() != DialogResult.Yes)
                 {
                     return;
                 }
 
                 // For a pair, index 1 is the original record, which gets the entered quantity and
                 // is saved. The copy at index 0 only mirrors the negated value for display.
-                var index = pendingAdjustments.Count > 1 ? 1 : 0;
+                var index = selectedLines.Count > 1 ? 1 : 0;
 
-                pendingAdjustments[index].Qty = editForm.QuantityEntered;
-                pendingAdjustments[index].QtyString = pendingAdjustments[index].Qty.ToString();
-                pendingAdjustments[index].Update();
+                selectedLines[index].Qty = editForm.QuantityEntered;
+                selectedLines[index].QtyString = selectedLines[index].Qty.ToString();
+                selectedLines[index].Update();
                 if (index == 1)
                 {
-                    pendingAdjustments[0].Qty = -editForm.QuantityEntered;
-                    pendingAdjustments[0].QtyString = pendingAdjustments[0].Qty.ToString();
+                    selectedLines[0].Qty = -editForm.QuantityEntered;
+                    selectedLines[0].QtyString = selectedLines[0].Qty.ToString();
                 }
-                if (pendingAdjustments[index].Type == AdjustmentType.DEDUCT)
+                if (selectedLines[index].Type == AdjustmentType.DEDUCT)
                 {
-                    pendingAdjustments[index].QtyString = (-1 * pendingAdjustments[index].Qty).ToString();
+                    selectedLines[index].QtyString = (-1 * selectedLines[index].Qty).ToString();
                 }
             }
             // Refilters without the empty-filter warning, then stays on the current page.
@@ -557,8 +556,7 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             {
                 if (checkedItems.Contains(_pendingAdjustments[i].SequenceId))
                 {
-                    var deleted = _pendingAdjustments[i].Delete();
-                    if (deleted == false)
+                    if (_pendingAdjustments[i].Delete() == false)
                     {
                         // Processing stops at the first failed delete. Lines already removed stay
                         // removed, and no refresh runs.
@@ -620,9 +618,9 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
             if (dataSet == null || dataSet.Tables.Count == 0)
                 return 0;
 
-            var umsgTable = dataSet.Tables[1];
+            var statusTable = dataSet.Tables[1];
 
-            foreach (DataRow row in umsgTable.Rows)
+            foreach (DataRow row in statusTable.Rows)
             {
                 var adjustmentStatusText = row["Status"].ToString();
                 var message = row["Message"].ToString();
@@ -646,8 +644,8 @@ namespace CalteZo.AllOrdersMobile.Forms.Warehousing
                     var adjustmentId = Convert.ToInt32(list[i]);
                     // The status is applied to every display line with this id, so both halves of
                     // a pair show the same result.
-                    var selectedAdjFor = _pendingAdjustments.FindAll(p => p.SequenceId == adjustmentId);
-                    selectedAdjFor.ForEach(adjustment => this.UpdateAdjustment(adjustment, adjustmentStatus, message));
+                    var matchingLines = _pendingAdjustments.FindAll(p => p.SequenceId == adjustmentId);
+                    matchingLines.ForEach(adjustment => this.UpdateAdjustment(adjustment, adjustmentStatus, message));
                 }
             }
 
