@@ -23,7 +23,7 @@ namespace CalteZo.AllOrdersMobile.Forms
         private const int DO_NOTHING = 0;
 
         // Member variables and constants.
-        private int iScanTracker = 0;
+        private int iScanTracker = DO_NOTHING;
         /// <summary>
         /// Row of "Table1" being counted. It is set by ValidateValues, SetItemDetails or the GS1
         /// path, and read by LoadCount and Save.
@@ -772,7 +772,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                         comboBoxItem.Focus();
 
                     // Restarts the sequence so that the next scan is treated as a bin.
-                    iScanTracker = 0;
+                    iScanTracker = DO_NOTHING;
                 }
                 Cursor.Current = Cursors.Default;
 
