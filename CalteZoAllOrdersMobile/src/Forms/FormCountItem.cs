@@ -625,8 +625,7 @@ namespace CalteZo.AllOrdersMobile.Forms
         private void buttonCheck_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            bool bResult = ValidateValues();
-            if (bResult)
+            if (ValidateValues())
                 LoadCount();
             Cursor.Current = Cursors.Default;
         }
@@ -759,8 +758,7 @@ namespace CalteZo.AllOrdersMobile.Forms
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                bool bResult = ValidateValues();
-                if (bResult)
+                if (ValidateValues())
                 {
                     // Each scan counts one unit. With the quantity box hidden, Save adds it to the
                     // stored count.
@@ -843,10 +841,9 @@ namespace CalteZo.AllOrdersMobile.Forms
                             int ItemID = AppContext.GetItemID(comboBoxItem.Text.Trim(), Classes.Action.Count);
                             int BinID = AppContext.GetBinID(comboBoxBin.Text);
 
-                            DataTable dtTest = AppContext.DSCountInfo.Tables["Table1"];
                             // Confirms that the item and lot belong to this count in the bin before
                             // binding to it, so Save never runs against a missing row.
-                            if (dtTest.Select("ItemID=" + ItemID.ToString() + " and BinID=" + BinID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'").Length <= 0)
+                            if (AppContext.DSCountInfo.Tables["Table1"].Select("ItemID=" + ItemID.ToString() + " and BinID=" + BinID.ToString() + " and LotSer='" + textBoxLotSerial.Text.Replace("'", "''") + "'").Length <= 0)
                             {
                                 MessageBox.Show("Invalid item & lot/serial # for this count.");
                             }
