@@ -90,10 +90,9 @@ namespace CalteZo.AllOrdersMobile.Classes
             }
 
             //perform the database ops
-            bool bHasError = !PerformDataSynchronization(dsResults, canSyncItemAvailable, canSyncBins);
             // A local sync failure throws after the server search has already succeeded, so the
             // caller gets no results even though the server answered.
-            if (bHasError)
+            if (!PerformDataSynchronization(dsResults, canSyncItemAvailable, canSyncBins))
                 //throw exception
                 throw new Exception(Resources.LocalSyncFailed);
 
@@ -275,10 +274,9 @@ namespace CalteZo.AllOrdersMobile.Classes
                 dtLocation.Columns.Add("ToBinId", typeof(Int32));
 
 
-                DataTable dtAdjustments = new DataTable();
                 // The clone copies only the schema, so both tables have identical columns and a
                 // row can be built the same way for either one.
-                dtAdjustments = dtLocation.Clone();
+                DataTable dtAdjustments = dtLocation.Clone();
 
                 foreach (Adjustments adjustment in pendingAdjustments)
                 {
@@ -453,8 +451,7 @@ namespace CalteZo.AllOrdersMobile.Classes
         {
             // decimal.Parse uses the device's current culture, so the decimal separator follows
             // regional settings; "1.5" may fail where a comma is expected.
-            decimal d = decimal.Parse(value);
-            return d;
+            return decimal.Parse(value);
         }
 
 
