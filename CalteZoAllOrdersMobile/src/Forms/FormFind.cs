@@ -47,11 +47,10 @@ namespace CalteZo.AllOrdersMobile.Forms
                     this.userControlScan1.SetScanType(SearchTypes.Bin);
                 else
                 {
-                    SearchTypes preferredType;
                     // Case-insensitive parse; a setting that names no SearchTypes member throws,
                     // the catch below logs and shows it, and the scan-mode and quantity setup
                     // after this line is skipped.
-                    preferredType = (SearchTypes)Enum.Parse(typeof(SearchTypes), strDefault, true);
+                    SearchTypes preferredType = (SearchTypes)Enum.Parse(typeof(SearchTypes), strDefault, true);
                     this.userControlScan1.SetScanType(preferredType);
                 }
                 this.userControlScan1.CurrentScanMode = ScanMode.Normal;

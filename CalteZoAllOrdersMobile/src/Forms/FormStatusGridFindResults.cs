@@ -550,7 +550,7 @@ namespace CalteZo.AllOrdersMobile.Forms
         /// </summary>
         private Adjustments CreateAdjustment(DataRow drSelectedItem)
         {
-            var adjustment = new Adjustments
+            return new Adjustments
             {
                 FromBinId = Convert.ToInt32(drSelectedItem["BinId"].ToString()),
                 FromBinName = drSelectedItem["BinName"].ToString(),
@@ -564,7 +564,6 @@ namespace CalteZo.AllOrdersMobile.Forms
                 LocIdTo = _searchedLocation.LocId,
                 Status = AdjustmentStatus.CREATED
             };
-            return adjustment;
         }
 
         /// <summary>
