@@ -219,14 +219,14 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
         {
             get
             {
-                return _adjType;
+                return _activity;
             }
             set
             {
-                _adjType = value;
+                _activity = value;
                 // Lot/serial is hidden for adjustments unless the control was opened from the find
                 // results.
-                if (!_isFromFind && _adjType == Classes.Action.Adjust)
+                if (!_isFromFind && _activity == Classes.Action.Adjust)
                     radioButtonLotSer.Visible = false;
             }
         }
@@ -560,9 +560,9 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             }
         }
 
-        private void ChooseActionOnScan(bool condition)
+        private void ChooseActionOnScan(bool raiseScanEvent)
         {
-            if (condition)
+            if (raiseScanEvent)
             {
                 //AUTOSCAN on CHECK
                 RaiseScannedTextEvent();
@@ -647,9 +647,9 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             // Toggling auto-scan resets the quantity to 1 and saves the choice to settings, so the
             // next control picks it up in its constructor.
             QtyText = "1";
-            bool tempBool = !checkBoxAutoScan.Checked;
-            textBoxQty.Enabled = tempBool;
-            buttonScan.Visible = tempBool;
+            bool isAutoScanOff = !checkBoxAutoScan.Checked;
+            textBoxQty.Enabled = isAutoScanOff;
+            buttonScan.Visible = isAutoScanOff;
             AppContext.Settings.WarehouseAutoScan = checkBoxAutoScan.Checked;
         }
 
@@ -684,7 +684,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
         private ItemInventory _itemValue = null;
         private bool _isFromFind = false;
         private ScanMode _currentScanMode;
-        private Classes.Action _adjType = Classes.Action.Find;
+        private Classes.Action _activity = Classes.Action.Find;
         #endregion
     }
 }
