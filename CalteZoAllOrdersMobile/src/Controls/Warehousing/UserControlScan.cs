@@ -345,8 +345,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                 lotser = !string.IsNullOrEmpty(lotserValue) ? string.Format(format, lotserValue) : string.Empty;
             }
             // ReSharper restore ConstantConditionalAccessQualifier
-            string finalString = string.Format(scanLabelValue, BinValue == null ? string.Empty : BinValue.BinName, item, lotser, GetScanType() == SearchTypes.Bin ? string.Empty : DisplayedQty.ToString());
-            labelItemScan.Text = finalString;
+            labelItemScan.Text = string.Format(scanLabelValue, BinValue == null ? string.Empty : BinValue.BinName, item, lotser, GetScanType() == SearchTypes.Bin ? string.Empty : DisplayedQty.ToString());
         }
 
         public void ShowOrHideQtyScan(bool show)
@@ -374,7 +373,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             // moves to quantity, and nothing happens at all when quantity scanning is off.
             if (CurrentScanMode == ScanMode.Normal && CanScanQty)
             {
-                ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+                ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
             }
             else if (CurrentScanMode == ScanMode.Continuous)
             {
@@ -496,7 +495,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                     // When auto-scan is on, the event is always raised. Otherwise it is raised
                     // only when the Scan button was pressed. An Enter or Tab from the scan box
                     // sends focus to the quantity box instead.
-                    ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+                    ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
                     // When the bin was filled in only to complete this scan, it is cleared again.
                     // This keeps a default or looked-up bin from sticking to later item scans.
                     if(binValueNull)
@@ -531,7 +530,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                     }
                 }
             }
-            ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+            ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
 
             // ItemValue and BinValue that were resolved just for this lot/serial scan are restored
             // to null after the event. This way the next scan looks them up again instead of
