@@ -224,9 +224,8 @@ namespace CalteZo.AllOrdersMobile.Model
         /// <returns></returns>
         public static Bin SearchAndSyncBin(int locationId, string bin)
         {
-            List<Bin> bins = new List<Bin>();
             Bin resultBin = new Bin();
-            bins = Search(null, locationId, bin);
+            List<Bin> bins = Search(null, locationId, bin);
             if (bins.Count > 0)
             {
                 // When several bins share a name, the first row returned wins.

@@ -9,12 +9,9 @@ namespace CalteZo.AllOrdersMobile.Model
     {
         public static int GetDateInSeconds(DateTime dateToConvert)
         {
-            int returnValue = 0;
             DateTime dt = new DateTime(1970, 1, 1);
             // The result fits in an int only up to early 2038. No time zone conversion is done.
-            returnValue = (int)dateToConvert.Subtract(dt).TotalSeconds;
-
-            return returnValue;
+            return (int)dateToConvert.Subtract(dt).TotalSeconds;
         }
 
         public static DateTime GetDateFromSeconds(int noOfSeconds)
