@@ -156,7 +156,7 @@ namespace CalteZo.AllOrdersMobile.Database
             {
                 foreach (KeyValuePair<string, string> val in data)
                 {
-                    vals += String.Format(" {0} = {1},", val.Key.ToString(), FixLotString(val.Value.ToString()));
+                    vals += String.Format(" {0} = {1},", val.Key, FixLotString(val.Value.ToString()));
                 }
                 vals = vals.Substring(0, vals.Length - 1);
             }
@@ -194,7 +194,7 @@ namespace CalteZo.AllOrdersMobile.Database
 
             foreach (KeyValuePair<string, string> val in data)
             {
-                columns += String.Format(" {0},", val.Key.ToString());
+                columns += String.Format(" {0},", val.Key);
                 values += String.Format(" {0},", FixLotString(val.Value));
             }
 
@@ -274,7 +274,7 @@ namespace CalteZo.AllOrdersMobile.Database
         {
             String returnValue = "";
 
-            if (Convert.IsDBNull(dt) || Convert.ToDateTime(dt) == DateTime.MinValue)
+            if (Convert.IsDBNull(dt) || dt == DateTime.MinValue)
             {
                 returnValue = "NULL";
             }
