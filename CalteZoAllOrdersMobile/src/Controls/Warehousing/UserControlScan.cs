@@ -219,14 +219,14 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
         {
             get
             {
-                return _adjType;
+                return _activity;
             }
             set
             {
-                _adjType = value;
+                _activity = value;
                 // Lot/serial is hidden for adjustments unless the control was opened from the find
                 // results.
-                if (!_isFromFind && _adjType == Classes.Action.Adjust)
+                if (!_isFromFind && _activity == Classes.Action.Adjust)
                     radioButtonLotSer.Visible = false;
             }
         }
@@ -345,8 +345,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                 lotser = !string.IsNullOrEmpty(lotserValue) ? string.Format(format, lotserValue) : string.Empty;
             }
             // ReSharper restore ConstantConditionalAccessQualifier
-            string finalString = string.Format(scanLabelValue, BinValue == null ? string.Empty : BinValue.BinName, item, lotser, GetScanType() == SearchTypes.Bin ? string.Empty : DisplayedQty.ToString());
-            labelItemScan.Text = finalString;
+            labelItemScan.Text = string.Format(scanLabelValue, BinValue == null ? string.Empty : BinValue.BinName, item, lotser, GetScanType() == SearchTypes.Bin ? string.Empty : DisplayedQty.ToString());
         }
 
         public void ShowOrHideQtyScan(bool show)
@@ -374,7 +373,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             // moves to quantity, and nothing happens at all when quantity scanning is off.
             if (CurrentScanMode == ScanMode.Normal && CanScanQty)
             {
-                ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+                ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
             }
             else if (CurrentScanMode == ScanMode.Continuous)
             {
@@ -496,7 +495,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                     // When auto-scan is on, the event is always raised. Otherwise it is raised
                     // only when the Scan button was pressed. An Enter or Tab from the scan box
                     // sends focus to the quantity box instead.
-                    ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+                    ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
                     // When the bin was filled in only to complete this scan, it is cleared again.
                     // This keeps a default or looked-up bin from sticking to later item scans.
                     if(binValueNull)
@@ -531,7 +530,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
                     }
                 }
             }
-            ChooseActionOnScan(checkBoxAutoScan.Checked ? true : calledFromScanButton);
+            ChooseActionOnScan(checkBoxAutoScan.Checked || calledFromScanButton);
 
             // ItemValue and BinValue that were resolved just for this lot/serial scan are restored
             // to null after the event. This way the next scan looks them up again instead of
@@ -560,9 +559,9 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             }
         }
 
-        private void ChooseActionOnScan(bool condition)
+        private void ChooseActionOnScan(bool raiseScanEvent)
         {
-            if (condition)
+            if (raiseScanEvent)
             {
                 //AUTOSCAN on CHECK
                 RaiseScannedTextEvent();
@@ -647,9 +646,9 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
             // Toggling auto-scan resets the quantity to 1 and saves the choice to settings, so the
             // next control picks it up in its constructor.
             QtyText = "1";
-            bool tempBool = !checkBoxAutoScan.Checked;
-            textBoxQty.Enabled = tempBool;
-            buttonScan.Visible = tempBool;
+            bool isAutoScanOff = !checkBoxAutoScan.Checked;
+            textBoxQty.Enabled = isAutoScanOff;
+            buttonScan.Visible = isAutoScanOff;
             AppContext.Settings.WarehouseAutoScan = checkBoxAutoScan.Checked;
         }
 
@@ -684,7 +683,7 @@ namespace CalteZo.AllOrdersMobile.Controls.Warehousing
         private ItemInventory _itemValue = null;
         private bool _isFromFind = false;
         private ScanMode _currentScanMode;
-        private Classes.Action _adjType = Classes.Action.Find;
+        private Classes.Action _activity = Classes.Action.Find;
         #endregion
     }
 }
