@@ -19,8 +19,7 @@ namespace CalteZo.AllOrdersMobile
         {
             // If the database cannot be prepared, the form has already asked the application to
             // exit, so login must not be shown.
-            bool Result = InitializeDatabase();
-            if (!Result)
+            if (!InitializeDatabase())
                 return;
 
             PrepareLogin();
