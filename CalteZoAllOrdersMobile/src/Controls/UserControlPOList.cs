@@ -336,22 +336,19 @@ namespace CalteZo.AllOrdersMobile.Controls
                         DataRow[] rows = AppContext.DSPurchaseOrderInfo.Tables["Table"].Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         rows = AppContext.DSPurchaseOrderInfo.Tables["Table1"].Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         rows = AppContext.DSScanInfo.Scans.Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         MessageBox.Show(string.Format("Receive Doc {0} was created for Purchase Order {1}", res.RDNo, res.PONo));

@@ -336,22 +336,19 @@ namespace CalteZo.AllOrdersMobile.Controls
                         DataRow[] rows = AppContext.DSSalesOrderInfo.Tables["Table"].Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         rows = AppContext.DSSalesOrderInfo.Tables["Table1"].Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         rows = AppContext.DSPickInfo.Picks.Select(strwhere);
                         foreach (DataRow row in rows)
                         {
-                            DataRow myrow = row;
-                            myrow.Delete();
+                            row.Delete();
                         }
 
                         MessageBox.Show(string.Format("Ship Doc {0} was created for Sales Order {1}", res.SDNo, res.SONo));
