@@ -48,7 +48,7 @@ namespace CalteZoAllOrdersMobile.Tests
                 Screen.Type(form, "textBoxOrder", "7001,7002");
                 Screen.Click(form, "buttonGo");
                 ((UserControlPOList)form.Controls[0]).dataGridPOList.CurrentRowIndex = 1;
-                Screen.Click(form, "buttonStopPicking");
+                Screen.Click(form, "buttonStopScanning");
                 Screen.Click(form, "buttonChangeActivity");
                 Screen.Click(form, "buttonShip");
                 Screen.Type(form, "textBoxOrder", "5001,5003");

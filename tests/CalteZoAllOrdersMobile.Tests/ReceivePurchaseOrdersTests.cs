@@ -53,7 +53,7 @@ namespace CalteZoAllOrdersMobile.Tests
             using (new MessageBoxAnswers())
             using (FormMain form = StartAndScan(server.Url))
             {
-                Screen.Click(form, "buttonSubmitPicks");
+                Screen.Click(form, "buttonSubmitScans");
                 Assert.Equal(0, AppContext.DSScanInfo.Scans.Count);
                 Assert.IsType<UserControlOrderScan>(form.Controls[0]);
             }

@@ -26,7 +26,7 @@ namespace CalteZoAllOrdersMobile.Tests
             {
                 Screen.Click(form, "buttonSaveToDisk");
                 // The user then leaves the list; the saved work stays on disk.
-                Screen.Click(form, "buttonStopPicking");
+                Screen.Click(form, "buttonStopScanning");
             }
             Assert.Equal((short)Action.Receive, AppContext.Settings.SavedAction);
 
@@ -43,7 +43,7 @@ namespace CalteZoAllOrdersMobile.Tests
                 Assert.Equal(new[] { "7001 Partial", "7002 Received" }, Screen.Statuses());
                 Assert.Equal(34, AppContext.GetScannedQuantity(""));
 
-                Screen.Click(form, "buttonSubmitPicks");
+                Screen.Click(form, "buttonSubmitScans");
             }
             Assert.Equal(-1, AppContext.Settings.SavedAction);
             Assert.False(Directory.Exists(Path.GetDirectoryName(typeof(AppContext).Assembly.Location) + "\\SavedData"));

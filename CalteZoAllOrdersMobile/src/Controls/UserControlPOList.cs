@@ -15,13 +15,13 @@ namespace CalteZo.AllOrdersMobile.Controls
         private System.Windows.Forms.Button buttonViewLines;
         private System.Windows.Forms.Button buttonStartScanning;
         private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn3;
-        private System.Windows.Forms.Button buttonSubmitPicks;
+        private System.Windows.Forms.Button buttonSubmitScans;
         private System.Windows.Forms.Label labelHeader;
         public System.Windows.Forms.DataGrid dataGridPOList;
         private System.Windows.Forms.DataGridTableStyle dataGridTableStyle;
         private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn1;
         private System.Windows.Forms.DataGridTextBoxColumn dataGridTextBoxColumn2;
-        private System.Windows.Forms.Button buttonStopPicking;
+        private System.Windows.Forms.Button buttonStopScanning;
         private System.Windows.Forms.Button buttonSaveToDisk;
         private System.ComponentModel.IContainer components = null;
 
@@ -43,13 +43,13 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.buttonViewLines = new System.Windows.Forms.Button();
             this.buttonStartScanning = new System.Windows.Forms.Button();
             this.dataGridTextBoxColumn3 = new System.Windows.Forms.DataGridTextBoxColumn();
-            this.buttonSubmitPicks = new System.Windows.Forms.Button();
+            this.buttonSubmitScans = new System.Windows.Forms.Button();
             this.labelHeader = new System.Windows.Forms.Label();
             this.dataGridPOList = new System.Windows.Forms.DataGrid();
             this.dataGridTableStyle = new System.Windows.Forms.DataGridTableStyle();
             this.dataGridTextBoxColumn1 = new System.Windows.Forms.DataGridTextBoxColumn();
             this.dataGridTextBoxColumn2 = new System.Windows.Forms.DataGridTextBoxColumn();
-            this.buttonStopPicking = new System.Windows.Forms.Button();
+            this.buttonStopScanning = new System.Windows.Forms.Button();
             this.buttonSaveToDisk = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -84,17 +84,17 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridTextBoxColumn3.HeaderText = "Status";
             this.dataGridTextBoxColumn3.MappingName = "Status";
             // 
-            // buttonSubmitPicks
+            // buttonSubmitScans
             // 
-            this.buttonSubmitPicks.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.buttonSubmitScans.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
                 | System.Windows.Forms.AnchorStyles.Right);
-            this.buttonSubmitPicks.BackColor = System.Drawing.Color.White;
-            this.buttonSubmitPicks.Location = new System.Drawing.Point(3, 246);
-            this.buttonSubmitPicks.Name = "buttonSubmitPicks";
-            this.buttonSubmitPicks.Size = new System.Drawing.Size(234, 20);
-            this.buttonSubmitPicks.TabIndex = 3;
-            this.buttonSubmitPicks.Text = "Submit Scans";
-            this.buttonSubmitPicks.Click += new System.EventHandler(this.buttonSubmitScans_Click);
+            this.buttonSubmitScans.BackColor = System.Drawing.Color.White;
+            this.buttonSubmitScans.Location = new System.Drawing.Point(3, 246);
+            this.buttonSubmitScans.Name = "buttonSubmitScans";
+            this.buttonSubmitScans.Size = new System.Drawing.Size(234, 20);
+            this.buttonSubmitScans.TabIndex = 3;
+            this.buttonSubmitScans.Text = "Submit Scans";
+            this.buttonSubmitScans.Click += new System.EventHandler(this.buttonSubmitScans_Click);
             // 
             // labelHeader
             // 
@@ -146,17 +146,17 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.dataGridTextBoxColumn2.MappingName = "VendorName";
             this.dataGridTextBoxColumn2.Width = 110;
             // 
-            // buttonStopPicking
+            // buttonStopScanning
             // 
-            this.buttonStopPicking.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.buttonStopScanning.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
                 | System.Windows.Forms.AnchorStyles.Right);
-            this.buttonStopPicking.BackColor = System.Drawing.Color.White;
-            this.buttonStopPicking.Location = new System.Drawing.Point(3, 270);
-            this.buttonStopPicking.Name = "buttonStopPicking";
-            this.buttonStopPicking.Size = new System.Drawing.Size(234, 20);
-            this.buttonStopPicking.TabIndex = 4;
-            this.buttonStopPicking.Text = "Abandon Scans";
-            this.buttonStopPicking.Click += new System.EventHandler(this.buttonStopScanning_Click);
+            this.buttonStopScanning.BackColor = System.Drawing.Color.White;
+            this.buttonStopScanning.Location = new System.Drawing.Point(3, 270);
+            this.buttonStopScanning.Name = "buttonStopScanning";
+            this.buttonStopScanning.Size = new System.Drawing.Size(234, 20);
+            this.buttonStopScanning.TabIndex = 4;
+            this.buttonStopScanning.Text = "Abandon Scans";
+            this.buttonStopScanning.Click += new System.EventHandler(this.buttonStopScanning_Click);
             // 
             // buttonSaveToDisk
             // 
@@ -178,10 +178,10 @@ namespace CalteZo.AllOrdersMobile.Controls
             this.Controls.Add(this.buttonSaveToDisk);
             this.Controls.Add(this.buttonViewLines);
             this.Controls.Add(this.buttonStartScanning);
-            this.Controls.Add(this.buttonSubmitPicks);
+            this.Controls.Add(this.buttonSubmitScans);
             this.Controls.Add(this.labelHeader);
             this.Controls.Add(this.dataGridPOList);
-            this.Controls.Add(this.buttonStopPicking);
+            this.Controls.Add(this.buttonStopScanning);
             this.Name = "UserControlPOList";
             this.Size = new System.Drawing.Size(240, 294);
             this.ResumeLayout(false);
