@@ -122,7 +122,6 @@ namespace CalteZoAllOrdersMobile.Tests
                     Click(f, "buttonDeleteCount");
                     Call(f, "OnActivated", EventArgs.Empty);
                     left = Differences();
-                    Get<DataGrid>(f, "dataGridCountItems").DataSource = null;
                     Click(f, "pbX");
                 });
                 Screen.Click(form, "buttonSeeCountItems");

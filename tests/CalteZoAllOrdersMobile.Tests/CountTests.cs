@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using CalteZo.AllOrdersMobile;
 using CalteZo.AllOrdersMobile.Controls;
+using CalteZo.AllOrdersMobile.Forms;
 using Xunit;
 using AppContext = CalteZo.AllOrdersMobile.AppContext;
 
@@ -61,6 +62,30 @@ namespace CalteZoAllOrdersMobile.Tests
                 Assert.Equal(new[] { "Count not found or is closed!" }, answers.Shown);
             }
             Assert.Null(AppContext.DSCountInfo);
+        }
+
+        [Fact]
+        public void ACountLoadsAgainAfterTheCountItemsListHasShownItsGrid()
+        {
+            ScanCount("301");
+            using (ModalSteps steps = new ModalSteps())
+            {
+                steps.On<FormCountItemsList>(f =>
+                {
+                    // The grid is bound when the list is activated; Mono under Xvfb raises no Activated.
+                    ModalSteps.Call(f, "OnActivated", EventArgs.Empty);
+                    ModalSteps.Click(f, "pbX");
+                });
+                ((Button)formMain.Controls[0].Controls["buttonSeeCountItems"]).PerformClick();
+                steps.Verify();
+            }
+
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            {
+                ScanCount("301");
+                Assert.Empty(answers.Shown);
+            }
+            Assert.IsType<UserControlCountView>(formMain.Controls[0]);
         }
 
         [Fact]

@@ -118,6 +118,12 @@ namespace CalteZo.AllOrdersMobile.Forms
             Cursor.Current = Cursors.Default;
         }
 
+        private void FormCountItemsList_Closed(object sender, EventArgs e)
+        {
+            // The grid lets go of the shared binding source, which the next count load rebinds.
+            dataGridCountItems.DataSource = null;
+        }
+
         private void buttonEditCount_Click(object sender, EventArgs e)
         {
             if (AppContext.BindingSourceCountItems.Current != null)
@@ -556,6 +562,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.Name = "FormCountItemsList";
             this.Text = AppContext.GetApplicationName();
             this.Activated += new System.EventHandler(this.FormCountItemsList_Activated);
+            this.Closed += new System.EventHandler(this.FormCountItemsList_Closed);
             this.ResumeLayout(false);
 
         }
