@@ -119,6 +119,65 @@ namespace CalteZoAllOrdersMobile.Tests
         }
 
         [Fact]
+        public void APickListOpenedASecondTimeDeletesItsFirstRow()
+        {
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (ModalSteps steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                UserControlPickItems pickItems = StartPicking(form, "5001,5003");
+                Pick(pickItems, "Widget Small", "5");
+                Click(pickItems, "pictureBoxPrevOrder");
+                steps.On<FormPickList>(f => Click(f, "btnCancel")).On<FormPickList>(f =>
+                {
+                    Click(f, "buttonDeletePick");
+                    Click(f, "btnCancel");
+                });
+                Screen.Click(pickItems, "buttonPickList");
+                Screen.Click(pickItems, "buttonPickList");
+                steps.Verify();
+                Assert.Equal(new[] { "Are you sure you want to delete this pick?" }, answers.Shown);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Empty(Picks());
+        }
+
+        [Fact]
+        public void EditPickRefusesMoreThanThePicksBinHoldsWhileTheItemAlsoLiesInAnotherBin()
+        {
+            string available = null;
+            using (MessageBoxAnswers answers = new MessageBoxAnswers())
+            using (ModalSteps steps = new ModalSteps())
+            using (FormMain form = Screen.Start(server.Url, "buttonShip"))
+            {
+                // Widget Small: 40 in A-01, 12 more in FLOOR.
+                UserControlPickItems pickItems = StartPicking(form, "5001,5003");
+                Pick(pickItems, "Widget Small", "5");
+                Click(pickItems, "pictureBoxPrevOrder");
+                steps.On<FormPickList>(f =>
+                {
+                    Click(f, "buttonEditPick");
+                    Click(f, "btnCancel");
+                }).On<FormEditPick>(f =>
+                {
+                    available = Get<Label>(f, "labelAvailable").Text;
+                    Get<TextBox>(f, "textBoxPickQty").Text = "41";
+                    Click(f, "buttonOK");
+                    Get<TextBox>(f, "textBoxPickQty").Text = "40";
+                    Click(f, "buttonOK");
+                });
+                Screen.Click(pickItems, "buttonPickList");
+                steps.Verify();
+                Assert.Equal(new[] { "Unable to pick! Neg. Inv. is not allowed!" }, answers.Shown);
+                Screen.Click(form, "buttonOrderList");
+                ((UserControlSOList)form.Controls[0]).dataGridSOList.DataSource = null;
+            }
+            Assert.Equal("35", available);
+            Assert.Equal(new[] { "1 A-01  40" }, Picks());
+        }
+
+        [Fact]
         public void APickedLineGoesOnToTheItemsLineOfTheNextOrderAndARefusedPickIsNotReportedAsMade()
         {
             // The walk to the next order once never ended; the test thread is stopped after 30 s.

@@ -85,9 +85,9 @@ namespace CalteZo.AllOrdersMobile.Forms {
                 if (pickedQty == 0) {
                     this.currentPick.Delete();
                 } else { 
-                //Check for Neg. Inv.
-                    double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and LotSer = '{1}'", this.currentPick["ItemID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-                    double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and LotSer = '{1}'", this.currentPick["ItemID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
+                //Check for Neg. Inv. in the pick's bin
+                    double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
+                    double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
 
                     // The row's own stored quantity is counted inside the total, so it is taken
                     // out before adding the new entry. Example: total picked 8, this row 3, entry
@@ -138,12 +138,13 @@ namespace CalteZo.AllOrdersMobile.Forms {
             this.labelOrderNo.Text = this.currentPick["OrderID"].ToString();
 
             double required = AppContext.GetRequiredQuantity(string.Format("OrderID = {0} and LineNo = {1}", this.currentPick["OrderID"].ToString(), this.currentPick["LineNo"].ToString()));
-            double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and LotSer = '{1}'", this.currentPick["ItemID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-            double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and LotSer = '{1}'", this.currentPick["ItemID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-            // Both labels show what remains after all picks for this item and lot, this row
-            // included. Example: available 20, required 10, picked 6 shows 14 and 4.
+            double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
+            double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
+            double linePicked = AppContext.GetPickedQuantity(string.Format("OrderID = {0} and LineNo = {1}", this.currentPick["OrderID"].ToString(), this.currentPick["LineNo"].ToString()));
+            // Available shows what remains of this item and lot in the pick's bin after its picks,
+            // and Required what remains of the pick's line after its picks, this row included.
             this.labelAvailable.Text = (available - picked).ToString();
-            this.labelRequired.Text = (required - picked).ToString();
+            this.labelRequired.Text = (required - linePicked).ToString();
 
             // The shared items source is narrowed to this item so Current gives its row.
             AppContext.BindingSourceItems.Filter = string.Format("NCItemInventoryID = {0}", this.currentPick["ItemID"].ToString());

@@ -83,6 +83,13 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.comboBox_SelectedValueChanged(this, EventArgs.Empty);            
         }
 
+        private void FormPickList_Closed(object sender, EventArgs e)
+        {
+            // The grid lets go of its binding source, which stays on the shared pick table. Still
+            // bound, it would leave the next list's binding source off its first row.
+            this.dataGridPickList.DataSource = null;
+        }
+
         private void comboBox_SelectedValueChanged(object sender, EventArgs e)
         {
             // Both combos need a selection before the filter is rebuilt. Otherwise the previous
@@ -367,6 +374,7 @@ namespace CalteZo.AllOrdersMobile.Forms
             this.Name = "FormPickList";
             this.Text = AppContext.GetApplicationName();
             this.Load += new EventHandler(this.FormPickList_Load);
+            this.Closed += new EventHandler(this.FormPickList_Closed);
             this.ResumeLayout(false);
         }
     }
