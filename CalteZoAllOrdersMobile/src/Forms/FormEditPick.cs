@@ -86,8 +86,9 @@ namespace CalteZo.AllOrdersMobile.Forms {
                     this.currentPick.Delete();
                 } else { 
                 //Check for Neg. Inv. in the pick's bin
-                    double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-                    double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
+                    string stock = string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''"));
+                    double available = AppContext.GetAvailableQuantity(stock);
+                    double picked = AppContext.GetPickedQuantity(stock);
 
                     // The row's own stored quantity is counted inside the total, so it is taken
                     // out before adding the new entry. Example: total picked 8, this row 3, entry
@@ -137,10 +138,12 @@ namespace CalteZo.AllOrdersMobile.Forms {
 
             this.labelOrderNo.Text = this.currentPick["OrderID"].ToString();
 
-            double required = AppContext.GetRequiredQuantity(string.Format("OrderID = {0} and LineNo = {1}", this.currentPick["OrderID"].ToString(), this.currentPick["LineNo"].ToString()));
-            double available = AppContext.GetAvailableQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-            double picked = AppContext.GetPickedQuantity(string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''")));
-            double linePicked = AppContext.GetPickedQuantity(string.Format("OrderID = {0} and LineNo = {1}", this.currentPick["OrderID"].ToString(), this.currentPick["LineNo"].ToString()));
+            string line = string.Format("OrderID = {0} and LineNo = {1}", this.currentPick["OrderID"].ToString(), this.currentPick["LineNo"].ToString());
+            double required = AppContext.GetRequiredQuantity(line);
+            string stock = string.Format("ItemID = {0} and BinID = {1} and LotSer = '{2}'", this.currentPick["ItemID"].ToString(), this.currentPick["BinID"].ToString(), this.currentPick["LotSer"].ToString().Replace("'", "''"));
+            double available = AppContext.GetAvailableQuantity(stock);
+            double picked = AppContext.GetPickedQuantity(stock);
+            double linePicked = AppContext.GetPickedQuantity(line);
             // Available shows what remains of this item and lot in the pick's bin after its picks,
             // and Required what remains of the pick's line after its picks, this row included.
             this.labelAvailable.Text = (available - picked).ToString();
